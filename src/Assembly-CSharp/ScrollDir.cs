@@ -1,0 +1,4 @@
+public enum ScrollDir {
+	Horizontal = 0,
+	Vertical = 1
+}

@@ -1,0 +1,33 @@
+using System.Numerics;
+using UnityEngine;
+
+public class AdvertisementData : MonoBehaviour
+{
+    private static AdvertisementData advertisementData1;
+    public static AdvertisementData advertisementData
+    {
+        get { return advertisementData1; }
+        set { advertisementData1 = value; }
+    }
+
+    public BigInteger cost;
+    public int grade;
+    public float vehicleFlow;
+
+    private void Awake()
+    {
+        advertisementData = this;
+    }
+
+    public BigInteger Cost()
+    {
+        cost = BigInteger.Parse(Mathf.Pow(2, grade).ToString()) + 1;
+        return cost;
+    }
+
+    public float VehicleFlow()
+    {
+        vehicleFlow = (float.Parse(grade.ToString()) - 1) * 0.8f + 8f;
+        return vehicleFlow;
+    }
+}
