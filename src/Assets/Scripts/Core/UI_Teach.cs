@@ -1,5 +1,4 @@
 using Pool;
-using TeachSpace;
 using UnityEngine;
 using UnityEngine.UI;
 
