@@ -13,4 +13,19 @@ public class StartTests
         Assert.True(GameData.Instance.Cash > cash);
         Assert.Contains("Canvas/UICalledManager/ProfitBanner(Clone)/Cash: " + FormatChange.instance.NumberFormatChange(GameData.Instance.Cash.ToString()), Host.Show("ProfitBanner(Clone)"));
     }
+
+    [Fact]
+    public void AFamilyDrivesOffOnceAllItsCustomersAreBack()
+    {
+        Play.PastTutorial();
+        Host.Wait(5);
+        Family family = Object.FindObjectOfType<Family>();
+        var customers = family.Customers;
+        Assert.True(family.IsParked);
+        Assert.Contains(customers, c => !c.IsReturn);
+        for (float t = 0; family.IsParked && t < 120; t += Host.FrameTime) Host.Frame();
+        Assert.All(customers, c => Assert.True(c.IsReturn));
+        Host.Wait(30);
+        Assert.True(family == null);
+    }
 }
