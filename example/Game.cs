@@ -38,9 +38,11 @@ public static class Game
         data.AddComponent<MissionsData>();
         GameObject.Find("Sound").AddComponent<Sound>();
         GameObject.Find("FamilyManager").AddComponent<FamilyManager>();
+        GameObject.Find("FamilyManager").transform.Find("CarStartPos").position = new Vector3(0, 0, -20); // cars drive in from the road
         GameObject.Find("BusManager").AddComponent<BusManager>();
         GameObject market = GameObject.Find("Market");
         market.AddComponent<MarketManager>();
+        market.transform.Find("Parking").gameObject.AddComponent<CheckOutParkingUI>();
         CheckerManager checkers = market.transform.Find("CheckerManager").gameObject.AddComponent<CheckerManager>();
         checkers.checkerPos = Points(market, "CheckerManager/CheckerPos", 8);
         checkers.checkerQueuePos = Points(market, "CheckerManager/CheckerQueuePos", 8);

@@ -68,7 +68,7 @@ public class CheckOutShopUI : MonoBehaviour,IPointerClickHandler {
             UICalledManager.Instance.OpenUIID = 3 + index;
 
         }
-        UICalledManager.Instance.CallArea(int.Parse(transform.parent.parent.name.Substring(5, 1)));
+        UICalledManager.Instance.CallArea(int.Parse(transform.parent.parent.name.Substring(5)));
 
     }
 

@@ -84,7 +84,7 @@ public class UI_Offline: UnityEngine.MonoBehaviour
         this.cannotClick = UnityEngine.Resources.Load<UnityEngine.Sprite>("Texture/UI/offline_profit/cs1");
         this.clickButton = base.transform.Find("BT_useDiamond").GetComponent<UnityEngine.UI.Button>();
         this.noManager = UnityEngine.GameObject.Find("BT_noManager").GetComponent<UnityEngine.UI.Button>();
-        this.haveManager = UnityEngine.GameObject.Find("BT_Manager").GetComponent<UnityEngine.UI.Button>();
+        this.haveManager = base.transform.Find("BT_Manager").GetComponent<UnityEngine.UI.Button>();
         this.offlineProfitText = UnityEngine.GameObject.Find("ProfitNumText").GetComponent<UnityEngine.UI.Text>();
         if (GameData.instance.managerCount == 1)
         {

@@ -58,7 +58,7 @@ public class UI_Stastistics : MonoBehaviour
 		}
 		this.BuyingNum.text = MarketManager.Instance.MarketCustomerNum().ToString();
 		this.ParkingUse.text = ((float)ParkingData.parkingData.getShowUseNum() / (float)ParkingData.parkingData.ShowSpaceNum() * 100f).ToString("#0.0");
-		this.AverageTeam.text = ((float)CheckerManager.Instance.AverageQueueNum() / (float)GameData.instance.CashierNum).ToString();
+		this.AverageTeam.text = CheckerManager.Instance.AverageQueueNum().ToString();
 	}
 
 	private void Update()

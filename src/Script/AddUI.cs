@@ -45,9 +45,16 @@ public class AddUI : MonoBehaviour
         }
         else
         {
-            //新游戏从第0步开始，老玩家接着上次的步骤
+            //新游戏从第0步开始，老玩家接着上次的步骤：点击的步骤从前面那句对话重来（它的确定键放出箭头和卡车），
+            //停在界面里的步骤重新打开那个界面，第2~5步的对话由第一位顾客带出
             AndroidTouch.Instance.IsCanControol = false;
-            Teach.Instance.SetStatus(status, 1);
+            if (status == 8 || status == 14 || status == 23 || status == 28) status--;
+            if (status > 23 && status < 28) TruckManager.Instance.AddTruck();
+            UICalledManager ui = UICalledManager.Instance;
+            if (status >= 9 && status <= 11) { ui.OpenUIID = UICalledManager.UI_AREA_0; ui.CallArea(0); }
+            if (status >= 15 && status <= 20) { ui.OpenUIID = UICalledManager.UI_PARKING; ui.CallParking(); }
+            if (status == 25) { ui.OpenUIID = UICalledManager.UI_CHECKER; ui.CallCashier(); }
+            Teach.Instance.SetStatus(status, status >= 2 && status <= 5 ? 0 : 1);
         }
     }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 触屏控制（挂在主相机上）：拖动相机、跟随目标，点击松开后打开点中的界面
+/// 触屏控制（挂在主相机上）：拖动相机、跟随目标
 /// </summary>
 public class AndroidTouch : MonoBehaviour
 {
@@ -52,35 +52,5 @@ public class AndroidTouch : MonoBehaviour
             lastPos = pos;
         }
         isDown = down;
-
-        //点中的界面在松开后打开
-        if (IsCanControol && !down && UICalledManager.Instance.OpenUIID != -1)
-        {
-            IsCanControol = false;
-            Open(UICalledManager.Instance.OpenUIID);
-        }
-    }
-
-    void Open(int id)
-    {
-        UICalledManager ui = UICalledManager.Instance;
-        switch (id)
-        {
-            case UICalledManager.UI_PARKING: ui.CallParking(); break;
-            case UICalledManager.UI_OFFICE: ui.CallOffice(); break;
-            case UICalledManager.UI_CHECKER: ui.CallCashier(); break;
-            case UICalledManager.UI_BuyEpicUpdate: ui.CallEpicUpdate(); break;
-            case UICalledManager.UI_SETTINGS: ui.CallSettings(); break;
-            case UICalledManager.UI_TASK: ui.CallTask(); break;
-            case UICalledManager.UI_CallStastistics: ui.CallStastistics(); break;
-            case UICalledManager.UI_NEWCITY: ui.CallNewCity(); break;
-            case UICalledManager.UI_CallAdvertising: ui.CallAdvertising(); break;
-            case UICalledManager.UI_CallManager: ui.CallManager(); break;
-            case UICalledManager.UI_CallExtra_customer: ui.CallExtra_customer(); break;
-            case UICalledManager.UI_CallQuick_checkOut: ui.CallQuick_checkOut(); break;
-            case UICalledManager.UI_CallFast_customer: ui.CallFast_customer(); break;
-            case UICalledManager.UI_Advertisement: ui.CallAdvertisement(); break;
-            default: ui.CallArea(id - UICalledManager.UI_AREA_0); break;
-        }
     }
 }

@@ -86,6 +86,34 @@ public class UICalledManager : MonoBehaviour
         set
         {
             openUIID = value;
+            //点中的界面就此打开一次（教学中、界面开着时触屏锁住，自己打开的界面不再打开）
+            if (value != -1 && (AndroidTouch.Instance.IsCanControol || Teach.Instance.CurTeachStatus == 44))   //新城市教学第44步：小手指着新城市按钮
+            {
+                AndroidTouch.Instance.IsCanControol = false;
+                Open(value);
+            }
+        }
+    }
+
+    void Open(int id)
+    {
+        switch (id)
+        {
+            case UI_PARKING: CallParking(); break;
+            case UI_OFFICE: CallOffice(); break;
+            case UI_CHECKER: CallCashier(); break;
+            case UI_BuyEpicUpdate: CallEpicUpdate(); break;
+            case UI_SETTINGS: CallSettings(); break;
+            case UI_TASK: CallTask(); break;
+            case UI_CallStastistics: CallStastistics(); break;
+            case UI_NEWCITY: CallNewCity(); break;
+            case UI_CallAdvertising: CallAdvertising(); break;
+            case UI_CallManager: CallManager(); break;
+            case UI_CallExtra_customer: CallExtra_customer(); break;
+            case UI_CallQuick_checkOut: CallQuick_checkOut(); break;
+            case UI_CallFast_customer: CallFast_customer(); break;
+            case UI_Advertisement: CallAdvertisement(); break;
+            default: CallArea(id - UI_AREA_0); break;
         }
     }
 

@@ -10,6 +10,8 @@ public static class ES2
     internal static string FilePath(string key) { return Path.Combine(Application.persistentDataPath, key); }
 
     public static bool Exists(string key) { return File.Exists(FilePath(key)); }
+
+    public static void Delete(string key) { File.Delete(FilePath(key)); }
 }
 
 public class ES2Reader : IDisposable

@@ -95,6 +95,7 @@ namespace UnityEngine
         static bool Press(string path, float seconds)
         {
             var g = Find(path);
+            if (g != null && !g.activeInHierarchy) g = AllObjects().FirstOrDefault(o => o.activeInHierarchy && (o.transform.Path() == path || o.name == path || o.transform.Path().EndsWith("/" + path))) ?? g; // a tap reaches active objects only
             if (g == null || !g.activeInHierarchy) return false;
             var es = EventSystem.current;
             var ev = new PointerEventData(es);

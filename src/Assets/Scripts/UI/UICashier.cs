@@ -494,7 +494,7 @@ public class UICashier : MonoBehaviour
                 else
                 {
                     GameObject.Find("Cashier_bg/Scroll View/Viewport/content/employGrid7/bt_update/costText").GetComponent<Text>().text = "已满级";
-                    GameObject.Find("Cashier_bg/Scroll View/Viewport/content/employGrid7/bg/waitNum").GetComponent<Text>().text = CheckerManager.Instance.CheckerQueueNum(7).ToString();
+                    GameObject.Find("Cashier_bg/Scroll View/Viewport/content/employGrid7/waitNum").GetComponent<Text>().text = CheckerManager.Instance.CheckerQueueNum(7).ToString();
                 }
                 break;
             default:
@@ -873,6 +873,7 @@ public class UICashier : MonoBehaviour
         else
         {
             GameObject.Find("Cashier_bg/Scroll View/Viewport/content/addEmployGrid/bt_employ").gameObject.GetComponent<Button>().enabled = false;
+            return;
         }
         Transform cashier = Instantiate(cashierPreb).transform;
         cashier.SetParent(contentRectTransform);

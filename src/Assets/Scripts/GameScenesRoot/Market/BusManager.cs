@@ -129,7 +129,7 @@ public class BusManager : MonoBehaviour
         StopAllCoroutines();
         foreach (Transform child in transform)
         {
-            if (child.name == "Bus(Clone)")
+            if (child.name.StartsWith("Bus(Clone)"))
             {
                 Destroy(child.gameObject);
             }

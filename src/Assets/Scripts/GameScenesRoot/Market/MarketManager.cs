@@ -188,9 +188,24 @@ public class MarketManager : MonoBehaviour
 
     /// <summary>
     /// 搬到新城市：清空专区、顾客、车辆、收银员，按新城市的数据重建
+    /// 城市数+1（利润倍数 MapTimes 升一档），商品等级、专区、停车场和现金从头开始，存档后开始新城市教学
     /// </summary>
     public void updateCity()
     {
+        GameData data = GameData.Instance;
+        data.CityCounter++;
+        data.CounterNum = 1;
+        data.Cash = 100;    //与新开局相同的现金
+        for (int i = 0; i < SHOP_NUM; i++)
+        {
+            data.itemCurrentLevel[i] = 1;
+            data.InitBaseCost(i);
+            if (ES2.Exists("Shop/shop_" + i))   //旧城市的店面等级不再读回
+            {
+                ES2.Delete("Shop/shop_" + i);
+            }
+        }
+        ParkingData.parkingData.currentGrade = 1;
         for (int i = 0; i < ShopList.Count; i++)
         {
             Shop shop = ShopList[i].GetComponent<Shop>();
@@ -227,5 +242,12 @@ public class MarketManager : MonoBehaviour
         {
             VipCarManager.Instance.VipCarGo();
         }
+
+        //主界面的事件已停，新城市教学结束时重新开启
+        IsStartEvent = 0;
+        IsStartNewCityTeach = 1;
+        AndroidTouch.Instance.IsCanControol = false;
+        Teach.Instance.SetStatus(40, 1);
+        data.WriteAll();
     }
 }
