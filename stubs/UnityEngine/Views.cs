@@ -1,5 +1,12 @@
-// Unity engine stand-in: Resources.Load. A view file Resources/<path>.json becomes a prefab (the format is in
-// the project's design notes); anything else is a blank placeholder asset of the asked type.
+// Unity engine stand-in: Resources.Load. A view file Resources/<path>.json becomes a prefab; anything else is a
+// blank placeholder asset of the asked type.
+// A view is one JSON object whose keys are object paths under the prefab root ("" is the root, named after the
+// file; parents are made as needed, children in order of first mention). A value is a list of components, or
+// {"active": false, "tag": "X", "components": [...]}. A component is a type name, or {"type": "T", "member": value, ...}
+// setting fields/properties: plain values as JSON, vectors and colours as arrays, GameObject/Transform/Component
+// members as a path inside the view, "res:<path>" as Resources.Load of the member's type, assets (Sprite, AudioClip,
+// ...) by name, arrays and lists as JSON arrays. UnityEvent members (Button.onClick, ...) take
+// [{"target": "<path>", "call": "<Component>.<Method>", "arg": value}].
 using System;
 using System.Collections;
 using System.Collections.Generic;
