@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 经理界面：关闭回到主界面
+/// 经理界面和办公室界面：关闭回到主界面
 /// </summary>
 public class UI_Manager : MonoBehaviour
 {
