@@ -42,6 +42,7 @@ public static class Game
         GameObject.Find("BusManager").AddComponent<BusManager>();
         GameObject market = GameObject.Find("Market");
         market.AddComponent<MarketManager>();
+        market.transform.Find("ShopPosData/ReadyOutMarketPos").position = new Vector3(0, 0, -10); // the exit lies beyond the cashiers: more than 2 s of walking
         market.transform.Find("Parking").gameObject.AddComponent<CheckOutParkingUI>();
         CheckerManager checkers = market.transform.Find("CheckerManager").gameObject.AddComponent<CheckerManager>();
         checkers.checkerPos = Points(market, "CheckerManager/CheckerPos", 8);

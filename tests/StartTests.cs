@@ -28,4 +28,14 @@ public class StartTests
         Host.Wait(30);
         Assert.True(family == null);
     }
+
+    [Fact]
+    public void EveryoneLeavingTheMarketGetsBackToTheCar()
+    {
+        Play.PastTutorial();
+        Host.Wait(240);
+        var leaving = System.Array.FindAll(FamilyManager.Instance.GetComponentsInChildren<Customer>(), c => c.Status == Customer.STATUS_LEAVEMARKET);
+        Host.Wait(60);
+        Assert.All(leaving, c => Assert.True(c == null || c.IsReturn || c.Status != Customer.STATUS_LEAVEMARKET));
+    }
 }
