@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Salesperson : MonoBehaviour
 {
-    /// <summary>
-    /// 各专区接待一位顾客的秒数（每分钟客容量 60/秒数）
-    /// </summary>
-    private static readonly float[] serveTime = { 2, 3, 8, 10, 25, 120, 600, 1800, 7200, 14400, 28800 };
-
     public GameObject quadSlide;
     public CiclularProgress progress;
     private bool reception;
@@ -96,7 +91,7 @@ public class Salesperson : MonoBehaviour
         progress.Order = Order;
         progress.ShopOrder = ShopOrder;
         progress.shopOrCheck = 0;
-        StartCoroutine(progress.RadialProgress(GameData.Instance.ExpressCheckout ? GameData.Instance.FastSettlement : serveTime[ShopOrder], true));
+        StartCoroutine(progress.RadialProgress(GameData.Instance.ExpressCheckout ? GameData.Instance.FastSettlement : GameData.ServeSeconds[ShopOrder], true));
     }
 
     public float GetProgressTime()

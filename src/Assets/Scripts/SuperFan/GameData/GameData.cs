@@ -33,7 +33,7 @@ public class GameData : MonoBehaviour
     public int[] AreaServerdNum = new int[11];                 //各专区接待过的顾客数
     public string[] AreaName = { "农产品专区", "水果专区", "肉铺专区", "海鲜专区", "饮料专区", "化妆品专区", "服饰专区", "电器专区", "电话专区", "珠宝专区", "汽车专区" };
     //各专区接待一位顾客的秒数，每分钟客容量 = 60 / 秒数
-    static readonly int[] ServeSeconds = { 2, 3, 8, 10, 25, 120, 600, 1800, 7200, 14400, 28800 };
+    public static readonly int[] ServeSeconds = { 2, 3, 8, 10, 25, 120, 600, 1800, 7200, 14400, 28800 };
     public float[] CustomerCapacity = new float[11];
     //各商品 1 级升 2 级的价格，之后每级 ×1.03
     static readonly BigInteger[] BaseCost = { 4, 30, 200, 1000, 50000, 1000000, 1800000000, BigInteger.Pow(10, 15), 5 * BigInteger.Pow(10, 20), 16 * BigInteger.Pow(10, 21), 16 * BigInteger.Pow(10, 29) };
