@@ -142,6 +142,9 @@ public class TutorialTests
         Assert.True(Host.Tap("UI_NewCity(Clone)/BG/BT_newCity"));
         Assert.Equal(40, Step);
         Assert.Equal("欢迎来到新的城市！", Dialog());
+        Assert.True(Host.Tap("BT_Task"));                         // no panel during the dialog, and none held back
+        Assert.True(Host.Tap("Area_0/ShopUI/Box"));
+        Assert.Null(Host.Find("UI_task(Clone)"));
         Ok(4);
         Assert.Equal(44, Step);
         Assert.False(Host.Tap("BT_sure"));                        // the hand points at the new-city button

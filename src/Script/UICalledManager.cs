@@ -85,6 +85,7 @@ public class UICalledManager : MonoBehaviour
 
         set
         {
+            int last = openUIID;
             openUIID = value;
             //点中的界面就此打开一次（教学中、界面开着时触屏锁住，自己打开的界面不再打开）
             if (value != -1 && (AndroidTouch.Instance.IsCanControol || Teach.Instance.CurTeachStatus == 44))   //新城市教学第44步：小手指着新城市按钮
@@ -92,7 +93,18 @@ public class UICalledManager : MonoBehaviour
                 AndroidTouch.Instance.IsCanControol = false;
                 Open(value);
             }
+            else if (value != -1 && value != last)
+            {
+                StartCoroutine(ForgetUnopened(value, cloneObj));
+            }
         }
+    }
+
+    //触屏锁住时点中的界面没有打开：这一帧之后还没有界面自己打开，就不留下编号
+    IEnumerator ForgetUnopened(int id, GameObject panel)
+    {
+        yield return null;
+        if (openUIID == id && cloneObj == panel) openUIID = -1;
     }
 
     void Open(int id)
