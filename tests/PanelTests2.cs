@@ -26,6 +26,8 @@ public class PanelTests2
         Assert.Equal(170, GameData.Instance.Diamond);
         Assert.Equal(1, GameData.Instance.epicTimes[16]);
         Assert.Equal("60", Shown("grid17/Button17/Cost"));
+        Host.Tap("grid1/Button1");
+        Assert.Equal("1", Shown("grid1/Grade"));
         Host.Tap("UI_epicUpdate(Clone)/BT_back");
         AssertBackAtMenu("UI_epicUpdate(Clone)");
         Host.Tap("checker(Clone)");

@@ -585,6 +585,8 @@ public class UI_EpicUpdate : MonoBehaviour
                 Sound.Instance.PlayAudioByName("8");
                 slider1.value += 1;
                 GameData.instance.epicTimes[0]++;
+                FreshCost();
+                FreshGradeText();
                 break;
             case "Button2":
                 slider2.maxValue = 10; //防止修改场景数值
