@@ -30,12 +30,22 @@ public class StartTests
     }
 
     [Fact]
-    public void EveryoneLeavingTheMarketGetsBackToTheCar()
+    public void CustomersTurnedAwayAtAFullQueueGetBackToTheCarAndDriveOff()
     {
         Play.PastTutorial();
+        ParkingData.parkingData.currentGrade = 8;                 // 48 spaces: more customers than the one cashier serves
+        GameData.Instance.WriteParkingInfo();
+        Play.Restart();
+        Family family = null;                                     // the family of a customer turned away at the full queue
+        for (float t = 0; t < 300 && family == null; t += Host.FrameTime)
+        {
+            Host.Frame();
+            var queue = Object.FindObjectOfType<Checker>().CheckerQueue;
+            foreach (Customer c in FamilyManager.Instance.GetComponentsInChildren<Customer>())
+                if (c.Status == Customer.STATUS_CHECKERQUEUEING && !queue.Contains(c)) family = c.CursFamily;
+        }
+        Assert.NotNull(family);
         Host.Wait(240);
-        var leaving = System.Array.FindAll(FamilyManager.Instance.GetComponentsInChildren<Customer>(), c => c.Status == Customer.STATUS_LEAVEMARKET);
-        Host.Wait(60);
-        Assert.All(leaving, c => Assert.True(c == null || c.IsReturn || c.Status != Customer.STATUS_LEAVEMARKET));
+        Assert.True(family == null);
     }
 }
