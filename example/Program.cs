@@ -17,7 +17,12 @@ public static class Program
             switch (word[0])
             {
                 case "wait":
-                    Host.Wait(float.Parse(arg ?? "1", CultureInfo.InvariantCulture));
+                    if (!float.TryParse(arg ?? "1", NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+                    {
+                        Console.WriteLine("not a number: " + arg);
+                        break;
+                    }
+                    Host.Wait(seconds);
                     Console.WriteLine("ok");
                     break;
                 case "tap":
@@ -25,7 +30,11 @@ public static class Program
                     break;
                 case "hold":
                     int cut = arg == null ? -1 : arg.LastIndexOf(' ');
-                    Console.WriteLine(cut > 0 && Host.Hold(arg.Substring(0, cut), float.Parse(arg.Substring(cut + 1), CultureInfo.InvariantCulture)) ? "ok" : "not found: " + arg);
+                    float held = 0;
+                    if (cut > 0 && !float.TryParse(arg.Substring(cut + 1), NumberStyles.Float, CultureInfo.InvariantCulture, out held))
+                        Console.WriteLine("not a number: " + arg.Substring(cut + 1));
+                    else
+                        Console.WriteLine(cut > 0 && Host.Hold(arg.Substring(0, cut), held) ? "ok" : "not found: " + arg);
                     break;
                 case "show":
                     foreach (string text in Host.Show(arg)) Console.WriteLine(text);

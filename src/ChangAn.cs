@@ -83,7 +83,7 @@ public class ChangAn : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IP
         //"长按"事件
         if (isPointDown && Time.time - lastInvokeTime > interval)
         {
-            if (isActive)
+            if (isActive && go != null)
             {
                 StartCoroutine("CreateButtonFlash");
             }

@@ -321,6 +321,7 @@ public class CheckerManager : MonoBehaviour {
         checker.transform.position = checkerPos[GameData.instance.CashierNum - 1].transform.position;
         Checkers[GameData.instance.CashierNum - 1] = checker;
         Checkers[GameData.instance.CashierNum - 1].GetComponent<Checker>().CashierID = GameData.instance.CashierNum - 1;
+        Checkers[GameData.instance.CashierNum - 1].GetComponent<Checker>().updateLv(GameData.Instance.CashierGrade[GameData.instance.CashierNum - 1]);
         Checkers[GameData.instance.CashierNum - 1].GetComponent<Checker>().StartEff();
         Checkers[GameData.instance.CashierNum - 1].GetComponent<Checker>().Counter.transform.Find("Num").GetComponent<TextMesh>().text =
             (Checkers[GameData.instance.CashierNum - 1].GetComponent<Checker>().CashierID + 1).ToString();

@@ -21,6 +21,17 @@ public class ComponentTests
     }
 
     [Fact]
+    public void ALongPressButtonWithoutAFlashTargetRepeatsWithoutFlashes()
+    {
+        Play.PastTutorial();
+        GameObject button = new GameObject("Hold", typeof(RectTransform));
+        button.transform.SetParent(AddUI.instance.Canvas, false);
+        button.AddComponent<ChangAn>();
+        Host.Hold("Hold", 1);
+        Assert.Null(Host.Find("ButtonFlash1(Clone)001"));
+    }
+
+    [Fact]
     public void WhenTheSalespersonsRingIsFullTheCustomerPaysIsCountedAndMovesOn()
     {
         Play.PastTutorial();

@@ -31,6 +31,16 @@ public class GameDataTests
     }
 
     [Fact]
+    public void AdvertisingCostsStayExactAtHighGrades()
+    {
+        Play.NewGame();
+        AdvertisementData.advertisementData.grade = 64;
+        Assert.Equal(System.Numerics.BigInteger.Pow(2, 64) + 1, AdvertisementData.advertisementData.Cost());
+        ParkingData.parkingData.currentAdGrade = 99;
+        Assert.Equal(System.Numerics.BigInteger.Pow(2, 100), ParkingData.parkingData.LaneUpdateCost());
+    }
+
+    [Fact]
     public void SavedProgressComesBackAfterARestartWithTheTimeAway()
     {
         Play.NewGame();

@@ -63,6 +63,23 @@ public class PanelTests
     }
 
     [Fact]
+    public void AfterAHireTheEmployButtonIsOffWhenTheNextHireIsOutOfReach()
+    {
+        Play.PastTutorial();
+        GameData.Instance.CounterNum = 3;
+        GameData.Instance.CashierNum = 2;
+        Play.Restart();
+        GameData.Instance.Cash = 200000;
+        Host.Tap("Market/CheckerManager/Checker/checker(Clone)");
+        Host.Wait(0.1f);
+        Host.Tap("addEmployGrid/bt_employ");
+        Assert.Equal(3, GameData.Instance.CashierNum);
+        GameObject employ = Host.Find("addEmployGrid/bt_employ");
+        Assert.Equal("cs_gy_an2", employ.GetComponent<UnityEngine.UI.Image>().sprite.name);  // 250,000 for the fourth
+        Assert.False(employ.GetComponent<UnityEngine.UI.Button>().enabled);
+    }
+
+    [Fact]
     public void TappingTheParkingLotOpensParkingAndAdvertisingUpgrades()
     {
         PastTutorialWithCash(1000);

@@ -78,6 +78,28 @@ public class PanelTests2
     }
 
     [Fact]
+    public void TheLastTaskPaysOnceAndThePanelStillOpensAfterIt()
+    {
+        Play.PastTutorial();
+        GameData.Instance.completeCount = 37;
+        GameData.Instance.CounterNum = 10;          // the last task: 10 areas
+        Play.Restart();
+        Host.Tap("BT_Task");
+        Host.Wait(0.1f);
+        var cash = GameData.Instance.Cash;
+        Host.Tap("BT_getReward");
+        Assert.Equal(cash + 5487200, GameData.Instance.Cash);
+        Assert.Equal(38, GameData.Instance.completeCount);
+        Host.Wait(3);
+        AssertBackAtMenu("UI_task(Clone)");
+        Host.Tap("BT_Task");
+        Host.Wait(0.1f);
+        Assert.False(Host.Find("BG/BT_getReward").GetComponent<Button>().enabled);
+        Host.Tap("UI_task(Clone)/BT_back");
+        AssertBackAtMenu("UI_task(Clone)");
+    }
+
+    [Fact]
     public void MusicAndSoundSwitchedOffStayOffAfterARestart()
     {
         Play.PastTutorial();

@@ -33,7 +33,7 @@ public class RewardTests
         BigInteger cash = GameData.Instance.Cash, perSecond = GameData.Instance.ProfitPerMin() / 60;
         Truck truck = Host.Find("TruckManager/Truck(Clone)001").GetComponent<Truck>();
         Assert.True(Host.Tap("TruckManager/Truck(Clone)001"));
-        Assert.Contains(truck.Money / perSecond, new BigInteger[] { 5, 10, 15 });
+        Assert.Contains(truck.Money / perSecond, new BigInteger[] { 5, 10, 15, 20 });
         Assert.True(GameData.Instance.Cash >= cash + truck.Money);
         Host.Tap("TruckManager/Truck(Clone)001");
         Assert.Equal(1, GameData.Instance.TrackNum);
@@ -88,6 +88,10 @@ public class RewardTests
     {
         Play.PastTutorial();
         Host.Wait(5);
+        Host.Tap("BT_Settings");
+        Host.Tap("VipCarManager/VipCar(Clone)001");     // another panel is open: the car waits
+        Assert.Null(Host.Find("UI_VIP(Clone)"));
+        Host.Tap("UI_Setting(Clone)/BT_back");
         Host.Tap("VipCarManager/VipCar(Clone)001");
         Host.Wait(0.1f);
         Host.Tap("UI_VIP(Clone)/BG/BT_nothanks");
@@ -96,6 +100,24 @@ public class RewardTests
         Assert.Equal(0, GameData.Instance.Diamond);
         Assert.Null(Host.Find("UI_VIP(Clone)"));
         Assert.False(Host.Find("VipCarManager/VipCar(Clone)001").activeSelf);
+    }
+
+    [Fact]
+    public void AParkingUpgradeStopsTheVipCarOnItsWayNotTheOneThatLeft()
+    {
+        Play.PastTutorial();
+        GameData.Instance.Cash = 1000;
+        Host.Wait(5);
+        Host.Tap("VipCarManager/VipCar(Clone)001");
+        Host.Wait(0.1f);
+        Host.Tap("UI_VIP(Clone)/BG/BT_nothanks");
+        Host.Wait(115.5f);                      // the next car comes at 120 s
+        Host.Tap("Market/Parking");
+        Host.Tap("BT_ParkingUpdate");
+        Host.Tap("UI_Parking(Clone)/BT_back");
+        Host.Tap("VipCarManager/VipCar(Clone)002");
+        Host.Wait(0.1f);
+        Assert.NotNull(Host.Find("UI_VIP(Clone)"));
     }
 
     [Fact]
@@ -112,6 +134,18 @@ public class RewardTests
         Host.Wait(0.2f * extra);
         Assert.Equal(extra, BusManager.Instance.GetComponentsInChildren<Customer>(true).Length);
         Assert.Equal(1, GameData.Instance.UmengBusNum);
+    }
+
+    [Fact]
+    public void StoppedEventBubblesDoNotComeBack()
+    {
+        Play.PastTutorial();
+        Host.Wait(11);
+        Assert.True(Host.Find("Event/BT_Bus").activeSelf);
+        UI_MainMenu.Instance.StopAllEvent();
+        Host.Wait(200);                         // the bus would come again at 190 s
+        foreach (string bubble in new[] { "BT_Bus", "BT_ExpressCheckout", "BT_FastTrackCashier", "BT_Advertisement" })
+            Assert.False(Host.Find("Event/" + bubble).activeSelf);
     }
 
     [Fact]

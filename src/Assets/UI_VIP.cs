@@ -73,7 +73,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
         FullScreenMaskManager.Instance.Hide();
         if (CancleEnumerator != null)
         {
-            StartCoroutine(CancleEnumerator);
+            UICalledManager.Instance.StartCoroutine(CancleEnumerator);  //面板随即销毁，回调在常驻的界面管理器上运行
         }
 
         Destroy(gameObject);
@@ -128,7 +128,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
         Destroy(gameObject);
         if (OkEnumerator != null)
         {
-            StartCoroutine(OkEnumerator);
+            UICalledManager.Instance.StartCoroutine(OkEnumerator);
         }
     }
 

@@ -51,6 +51,6 @@ public class AndroidTouch : MonoBehaviour
             }
             lastPos = pos;
         }
-        isDown = down;
+        isDown = down && target == null && IsCanControol;
     }
 }

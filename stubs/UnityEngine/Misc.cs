@@ -59,9 +59,9 @@ namespace UnityEngine
         public static void DeleteAll() => prefs.Clear();
     }
 
-    public class WWW
+    public class WWW : IDisposable
     {
-        public byte[] bytes { get; }
+        public byte[] bytes { get; private set; }
         public WWW(string url)
         {
             string path = url.StartsWith("file://") ? url.Substring(7) : url;
@@ -70,6 +70,7 @@ namespace UnityEngine
         }
         public bool isDone => true;
         public string text => System.Text.Encoding.UTF8.GetString(bytes).TrimStart('\uFEFF');
+        public void Dispose() => bytes = null;
     }
 
     public class SerializeField : Attribute { }

@@ -127,12 +127,12 @@ public class Truck : MonoBehaviour, IPointerClickHandler
             return;
         }
         int[] prize = { 5, 10, 15, 20 };
-        int tag = UnityEngine.Random.Range(0, prize.Length - 1);
+        int tag = UnityEngine.Random.Range(0, prize.Length);
         int num = prize[tag];
         GameData.Instance.TrackNum += 1;
         UI_MainMenu.Instance.Task1();
         GameData.Instance.WriteTrackNum();
-        money += num * GameData.Instance.ProfitPerMin() / 60;
+        money = num * GameData.Instance.ProfitPerMin() / 60;
 
         GameData.Instance.AddCash(money);
         

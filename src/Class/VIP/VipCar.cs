@@ -49,7 +49,7 @@ public class VipCar : MonoBehaviour, IPointerClickHandler
     void Awake()
     {
         int tag = car_model.Length;
-        car_model_type = Instantiate(car_model[UnityEngine.Random.Range(0, tag - 1)]);
+        car_model_type = Instantiate(car_model[UnityEngine.Random.Range(0, tag)]);
         car_model_type.transform.parent = transform;
         car_model_type.transform.position = Vector3.zero;
         anim = car_model_type.GetComponent<Animation>();
@@ -317,11 +317,11 @@ public class VipCar : MonoBehaviour, IPointerClickHandler
         }
         if (isStop)
         {
-            isStop = false;
             if (UICalledManager.Instance.OpenUIID != -1)
             {
                 return;
             }
+            isStop = false;
             UICalledManager.Instance.CallVIP(CancleCall(), OKCall());
 
         }

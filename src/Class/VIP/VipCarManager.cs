@@ -144,6 +144,6 @@ public class VipCarManager : MonoBehaviour
         {
             return;
         }
-        VipcarList[0].GetComponent<VipCar>().UpdateParkingdEvent();
+        VipcarList[VipcarList.Count - 1].GetComponent<VipCar>().UpdateParkingdEvent();
     }
 }

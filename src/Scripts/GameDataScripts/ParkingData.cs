@@ -63,6 +63,7 @@ public class ParkingData:MonoBehaviour
         while (!www.isDone) { }
         
         dataStr = www.text;
+        www.Dispose();
         parkingDataJ = JsonMapper.ToObject(dataStr);
         yield return 0;
     }
@@ -112,7 +113,7 @@ public class ParkingData:MonoBehaviour
     /// <returns></returns>
     public BigInteger LaneUpdateCost()
     {
-        updateCost = BigInteger.Parse(Mathf.Pow(2, currentAdGrade + 1).ToString());
+        updateCost = BigInteger.Pow(2, currentAdGrade + 1);
         return updateCost;
     }
     /// <summary>

@@ -45,6 +45,7 @@ public class SeafoodData : MonoBehaviour
         while (!www.isDone) { }
         
         dataStr = www.text;
+        www.Dispose();
         SeafoodDataJ = JsonMapper.ToObject(dataStr);
         yield return 0;
     }

@@ -48,6 +48,7 @@ public class TelephoneData:MonoBehaviour
         while (!www.isDone) { }
         
             dataStr = www.text;
+            www.Dispose();
             TelephoneDataJ = JsonMapper.ToObject(dataStr);
         yield return 0;
     }

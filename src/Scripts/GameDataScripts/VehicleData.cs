@@ -44,6 +44,7 @@ public class VehicleData:MonoBehaviour
         WWW www = new WWW(path);
         while (!www.isDone) { }
             dataStr = www.text;
+            www.Dispose();
             VehicleDataJ = JsonMapper.ToObject(dataStr);
         yield return 0;
     }

@@ -607,7 +607,7 @@ public class UI_EpicUpdate : MonoBehaviour
                     }
                     Num.text = (GameData.instance.epicTimes[1] * 5).ToString(); //增加文字显示
                 }
-                MoveSpeed += 0.05f * slider2.value;
+                MoveSpeed = 0.05f * slider2.value;
                 break;
             case "Button3":
                 slider3.maxValue = 1; //防止修改场景数值

@@ -160,7 +160,7 @@ public class UI_MainMenu : MonoBehaviour
         if (time <= 0 && count == 0)    //考虑在后台计时
         {
             haveAd.SetActive(false);
-            dontHaveAd.SetActive(true);
+            dontHaveAd.SetActive(GameData.Instance.IsOPPO ? false : true);
             time = 0f;
 
             GameData.instance.adTimes = 1;
@@ -375,6 +375,7 @@ public class UI_MainMenu : MonoBehaviour
         BusEvent.gameObject.SetActive(false);
         ExpressCheckoutEvent.gameObject.SetActive(false);
         FastTrackCashierEvent.gameObject.SetActive(false);
+        AdvertisementEvent.gameObject.SetActive(false);
         AllClear();
 
         CancelInvoke();
@@ -434,10 +435,10 @@ public class UI_MainMenu : MonoBehaviour
     /// </summary>
     public void StopAllEvent()
     {
-        StopCoroutine("CheckEvent1");
-        StopCoroutine("CheckEvent2");
-        StopCoroutine("CheckEvent3");
-        StopCoroutine("CheckEvent4");
+        CancelInvoke("CheckEvent1");
+        CancelInvoke("CheckEvent2");
+        CancelInvoke("CheckEvent3");
+        CancelInvoke("CheckEvent4");
         this.BusEvent.gameObject.SetActive(false);
         this.ExpressCheckoutEvent.gameObject.SetActive(false);
         this.FastTrackCashierEvent.gameObject.SetActive(false);

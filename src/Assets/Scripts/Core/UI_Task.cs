@@ -74,6 +74,7 @@ public class UI_Task : MonoBehaviour
         WWW www = new WWW(url);
         while (!www.isDone) ;
         jsonText = www.text;
+        www.Dispose();
         TaskData = JsonMapper.ToObject(jsonText);
         yield return 0;
     }
@@ -102,7 +103,7 @@ public class UI_Task : MonoBehaviour
     public bool IsComplete()
     {
         task.SetActive(false);
-        if (int.Parse(minText.text) >= int.Parse(maxText.text))
+        if (GameData.instance.completeCount < datalist.Count && int.Parse(minText.text) >= int.Parse(maxText.text))
         {
             getReward.enabled = true;
             getReward.image.sprite = completeSprite;
@@ -204,6 +205,10 @@ public class UI_Task : MonoBehaviour
     /// <param name="completeCount"></param>
     public void loadMissionData(int completeCount)
     {
+        if (GameData.instance.completeCount >= datalist.Count) //任务全部完成
+        {
+            return;
+        }
 
         minText.text = JudgementTaskNumber(GameData.instance.completeCount);
         taskName.text = datalist[GameData.instance.completeCount].NAME;

@@ -141,7 +141,6 @@ public class UI_Teach : MonoBehaviour
     /// <param name="handStatus">0=左手朝右 1=左手朝左 2=右手朝右 3=右手朝左 </param>
     public void SetHand(Vector3 pos, int handStatus)
     {
-        handStatus = 1;
         Hand = hands[handStatus];
 
         for (int i = 0; i < hands.Length; i++)

@@ -46,6 +46,7 @@ public class MissionsData : MonoBehaviour
 
         }
         everything = www.text;
+        www.Dispose();
         MissionJsonData = JsonMapper.ToObject(everything);
         yield return 0;
     }

@@ -173,6 +173,7 @@ public class UICashier : MonoBehaviour
             }
             else
             {
+                GameObject.Find("Cashier_bg/Scroll View/Viewport/content/addEmployGrid/bt_employ").gameObject.GetComponent<Button>().enabled = true;
                 GameObject.Find("Cashier_bg/Scroll View/Viewport/content/addEmployGrid/bt_employ").gameObject.GetComponent<Image>().sprite = canEmploySprite;
                 addobj.SetActive(true);
             }
@@ -189,6 +190,7 @@ public class UICashier : MonoBehaviour
             }
             else
             {
+                GameObject.Find("Cashier_bg/Scroll View/Viewport/content/addEmployGrid/bt_employ").gameObject.GetComponent<Button>().enabled = true;
                 GameObject.Find("Cashier_bg/Scroll View/Viewport/content/addEmployGrid/bt_employ").gameObject.GetComponent<Image>().sprite = canEmploySprite;
                 addobj.SetActive(true);
             }
@@ -205,6 +207,7 @@ public class UICashier : MonoBehaviour
             }
             else
             {
+                GameObject.Find("Cashier_bg/Scroll View/Viewport/content/addEmployGrid/bt_employ").gameObject.GetComponent<Button>().enabled = true;
                 GameObject.Find("Cashier_bg/Scroll View/Viewport/content/addEmployGrid/bt_employ").gameObject.GetComponent<Image>().sprite = canEmploySprite;
                 addobj.SetActive(true);
             }
@@ -221,6 +224,7 @@ public class UICashier : MonoBehaviour
             }
             else
             {
+                GameObject.Find("Cashier_bg/Scroll View/Viewport/content/addEmployGrid/bt_employ").gameObject.GetComponent<Button>().enabled = true;
                 GameObject.Find("Cashier_bg/Scroll View/Viewport/content/addEmployGrid/bt_employ").gameObject.GetComponent<Image>().sprite = canEmploySprite;
                 addobj.SetActive(true);
             }
@@ -237,6 +241,7 @@ public class UICashier : MonoBehaviour
             }
             else
             {
+                GameObject.Find("Cashier_bg/Scroll View/Viewport/content/addEmployGrid/bt_employ").gameObject.GetComponent<Button>().enabled = true;
                 GameObject.Find("Cashier_bg/Scroll View/Viewport/content/addEmployGrid/bt_employ").gameObject.GetComponent<Image>().sprite = canEmploySprite;
                 addobj.SetActive(true);
             }
@@ -890,7 +895,7 @@ public class UICashier : MonoBehaviour
         Refresh();
         EmployCostText.text = FormatChange.instance.NumberFormatChange(UpdateCostNum(GameData.instance.CashierNum).ToString());
         addItem.transform.SetSiblingIndex(9999);
-        JudgmentCashier();
+        EmployButton();
         UpdateButtonState();
         GameData.instance.WriteCashiers();
         if (GameData.instance.CashierNum == cashierNumMax)

@@ -40,6 +40,7 @@ public class CosmeticsData : MonoBehaviour
 
         }
         jsonData = www.text;
+        www.Dispose();
         CosmeticsDataJ = JsonMapper.ToObject(jsonData);
         yield return 0;
     }

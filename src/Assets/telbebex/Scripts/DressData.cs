@@ -41,6 +41,7 @@ public class DressData : MonoBehaviour
 
         }
         jsonData = www.text;
+        www.Dispose();
         DressDataJ = JsonMapper.ToObject(jsonData);
         yield return 0;
     }

@@ -42,6 +42,7 @@ public class DrinkData : MonoBehaviour
 
         }
         jsonData = www.text;
+        www.Dispose();
         DrinkDataJ = JsonMapper.ToObject(jsonData);
         yield return 0;
     }

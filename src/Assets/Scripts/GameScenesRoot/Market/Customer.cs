@@ -237,7 +237,7 @@ public class Customer : Man, IPointerClickHandler
     {
         Customer.Id++;
         int numOFModel = Customer.model_type.Length;
-        Man = Instantiate(Customer.model_type[UnityEngine.Random.Range(0, numOFModel - 1)]);
+        Man = Instantiate(Customer.model_type[UnityEngine.Random.Range(0, numOFModel)]);
         Man.transform.parent = transform;
         Vector3 temp = Man.transform.position;
         Man.transform.position = temp;
@@ -348,7 +348,7 @@ public class Customer : Man, IPointerClickHandler
         List<T> newList = new List<T>();
         foreach (T item in ListT)
         {
-            newList.Insert(random.Next(newList.Count), item);
+            newList.Insert(random.Next(newList.Count + 1), item);
         }
         return newList;
     }
@@ -715,6 +715,7 @@ public class Customer : Man, IPointerClickHandler
         for (float i = 0; i < 1.2f; i += Time.deltaTime)
         {
             Man.transform.rotation = Quaternion.Slerp(Man.transform.rotation, targetRota, Time.deltaTime);
+            yield return null;
         }
         yield return new WaitForSeconds(1.2f);
         if (Index == 0)
@@ -1204,7 +1205,7 @@ public class Customer : Man, IPointerClickHandler
         if (!_enable)
         {
             Quaternion temp = Man.transform.rotation;
-            temp.x = 0;
+            temp = Quaternion.Euler(0, temp.eulerAngles.y, temp.eulerAngles.z);
             Man.transform.rotation = temp;
         }
         PathfindSimple.enabled = _enable;

@@ -78,6 +78,7 @@ public class ElectricApplianceData : MonoBehaviour
 
         }
         everything = www.text;
+        www.Dispose();
         ElectricApplianceDataJ = JsonMapper.ToObject(everything);
         yield return 0;
     }

@@ -79,6 +79,7 @@ public class FruitData : MonoBehaviour
 
         }
         everything = www.text;
+        www.Dispose();
         FruitDataJ = JsonMapper.ToObject(everything);
         yield return 0;
     }

@@ -79,6 +79,7 @@ public class JewelryData : MonoBehaviour
 
         }
         everything = www.text;
+        www.Dispose();
         JewelryDataJ = JsonMapper.ToObject(everything);
         yield return 0;
     }

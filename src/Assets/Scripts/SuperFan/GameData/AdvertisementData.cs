@@ -21,7 +21,7 @@ public class AdvertisementData : MonoBehaviour
 
     public BigInteger Cost()
     {
-        cost = BigInteger.Parse(Mathf.Pow(2, grade).ToString()) + 1;
+        cost = BigInteger.Pow(2, grade) + 1;
         return cost;
     }
 

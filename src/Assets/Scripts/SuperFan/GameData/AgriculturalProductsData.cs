@@ -47,6 +47,7 @@ public class AgriculturalProductsData : MonoBehaviour
         WWW www = new WWW(path);
         while (!www.isDone) { }
         jsonStr = www.text;
+        www.Dispose();
         AgriculturalProductsDataJ = JsonMapper.ToObject(jsonStr);
         yield return 0;
     }

@@ -35,6 +35,7 @@ public class AreaData : MonoBehaviour
         WWW www = new WWW(path);
         while (!www.isDone) { }
         jsonStr = www.text;
+        www.Dispose();
         AreaDataJ = JsonMapper.ToObject(jsonStr);
         yield return 0;
     }

@@ -47,6 +47,7 @@ public class ButcherData : MonoBehaviour
         WWW www = new WWW(path);
         while (!www.isDone) { }
         jsonStr = www.text;
+        www.Dispose();
         ButcherDataJ = JsonMapper.ToObject(jsonStr);
         yield return 0;
     }

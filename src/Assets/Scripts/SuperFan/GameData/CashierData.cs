@@ -34,6 +34,7 @@ public class CashierData : MonoBehaviour
         WWW www = new WWW(path);
         while (!www.isDone) { }
         jsonStr = www.text;
+        www.Dispose();
         CashierDataJ = JsonMapper.ToObject(jsonStr);
         yield return 0;
     }

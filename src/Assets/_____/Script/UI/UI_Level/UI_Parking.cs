@@ -106,6 +106,7 @@ public class UI_Parking: MonoBehaviour
                 if (ParkingData.parkingData.currentGrade == 19)
                 {
                     ButtonJudge();
+                    ButtonState();
                     return;
                 }
                 parkingUpdateCost.text = FormatChange.instance.NumberFormatChange(ParkingData.parkingData.cost[ParkingData.parkingData.currentGrade - 1].ToString());
@@ -114,7 +115,8 @@ public class UI_Parking: MonoBehaviour
             }
         }
         numPerMinText.text = (0.8f * (ParkingData.parkingData.currentAdGrade - 1) + 8).ToString();
-        adUpdateCost.text = FormatChange.instance.NumberFormatChange(BigDecimal.Pow(2, ParkingData.parkingData.currentAdGrade + 1).ToString());
+        if (ParkingData.parkingData.currentAdGrade < 100)
+            adUpdateCost.text = FormatChange.instance.NumberFormatChange(BigDecimal.Pow(2, ParkingData.parkingData.currentAdGrade + 1).ToString());
     }
 
     /// <summary>

@@ -52,6 +52,7 @@ namespace NORDETRA
             set
             {
                 _fixMaskViewPort = value;
+                if (vertices != null) SetCircle(offX, offY, _radius);   //已画好的圆按新的mask方式重算顶点
                 graphic.SetVerticesDirty();
             }
         }
