@@ -21,9 +21,3 @@ namespace PathologicalGames
         }
     }
 }
-
-// The scripts import the namespace Pool (the game's own pool code); nothing in it is called.
-namespace Pool
-{
-    static class PoolNamespace { }
-}

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Pool;
+using PathologicalGames;
 using TMPro;
 using LitJson;
 

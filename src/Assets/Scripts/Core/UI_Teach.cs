@@ -1,4 +1,4 @@
-using Pool;
+using PathologicalGames;
 using UnityEngine;
 using UnityEngine.UI;
 
