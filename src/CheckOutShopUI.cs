@@ -60,12 +60,12 @@ public class CheckOutShopUI : MonoBehaviour,IPointerClickHandler {
 
         if (transform.parent.parent.name.Length == 7)
         {
-            UICalledManager.Instance.OpenUIID = 13;
+            UICalledManager.Instance.OpenUIID = UICalledManager.UI_AREA_10;
         }
         else
         {
             int index = int.Parse(transform.parent.parent.name.Substring(5, 1));
-            UICalledManager.Instance.OpenUIID = 3 + index;
+            UICalledManager.Instance.OpenUIID = UICalledManager.UI_AREA_0 + index;
 
         }
         UICalledManager.Instance.CallArea(int.Parse(transform.parent.parent.name.Substring(5)));
@@ -95,13 +95,13 @@ public class CheckOutShopUI : MonoBehaviour,IPointerClickHandler {
 
         if (transform.parent.parent.name.Length == 7)
         {
-            UICalledManager.Instance.OpenUIID = 13;
+            UICalledManager.Instance.OpenUIID = UICalledManager.UI_AREA_10;
         }
         else
         {
             int index = int.Parse(transform.parent.parent.name.Substring(5, 1));
             Debug.Log("index:::" + index);
-            UICalledManager.Instance.OpenUIID = 3 + index;
+            UICalledManager.Instance.OpenUIID = UICalledManager.UI_AREA_0 + index;
 
         }
         Debug.Log("是这里了222..   " + UICalledManager.Instance.OpenUIID);

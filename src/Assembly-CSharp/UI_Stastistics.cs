@@ -439,8 +439,8 @@ public class UI_Stastistics : MonoBehaviour
 	public void GoToManager()
 	{
 		this.Close();
-		UICalledManager.Instance.OpenUIID = 1;
-		UICalledManager.Instance.OpenUIID = 1;
+		UICalledManager.Instance.OpenUIID = UICalledManager.UI_OFFICE;
+		UICalledManager.Instance.OpenUIID = UICalledManager.UI_OFFICE;
 	}
 
 	public void Close()

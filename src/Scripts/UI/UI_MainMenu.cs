@@ -209,7 +209,7 @@ public class UI_MainMenu : MonoBehaviour
         {
             return;
         }
-        UICalledManager.Instance.OpenUIID = 14;
+        UICalledManager.Instance.OpenUIID = UICalledManager.UI_BuyEpicUpdate;
     }
     public void SettingsClick()
     {
@@ -221,7 +221,7 @@ public class UI_MainMenu : MonoBehaviour
         {
             return;
         }
-        UICalledManager.Instance.OpenUIID = 15;
+        UICalledManager.Instance.OpenUIID = UICalledManager.UI_SETTINGS;
     }
     public void TaskClick()
     {
@@ -233,7 +233,7 @@ public class UI_MainMenu : MonoBehaviour
         {
             return;
         }
-        UICalledManager.Instance.OpenUIID = 16;
+        UICalledManager.Instance.OpenUIID = UICalledManager.UI_TASK;
     }
     public void StastisticsClick()
     {
@@ -245,7 +245,7 @@ public class UI_MainMenu : MonoBehaviour
         {
             return;
         }
-        UICalledManager.Instance.OpenUIID = 17;
+        UICalledManager.Instance.OpenUIID = UICalledManager.UI_CallStastistics;
     }
     public void NewCityClick()
     {
@@ -257,7 +257,7 @@ public class UI_MainMenu : MonoBehaviour
         {
             return;
         }
-        UICalledManager.Instance.OpenUIID = 18;
+        UICalledManager.Instance.OpenUIID = UICalledManager.UI_NEWCITY;
     }
     public void WatchVideoClick()   //教学阶段结束前，或购买区域的过程中不会出现事件。
     {
@@ -273,7 +273,7 @@ public class UI_MainMenu : MonoBehaviour
         }
         Debug.Log("======================================UI_MainMenu   ui WatchVideoClick open ================================================");
         //看广告的入口(只有教学过了才会开启，不会影响教学部分)
-        UICalledManager.Instance.OpenUIID = 19;
+        UICalledManager.Instance.OpenUIID = UICalledManager.UI_CallAdvertising;
     }
     public void ManagerClick()
     {
@@ -285,7 +285,7 @@ public class UI_MainMenu : MonoBehaviour
         {
             return;
         }
-        UICalledManager.Instance.OpenUIID = 20;
+        UICalledManager.Instance.OpenUIID = UICalledManager.UI_CallManager;
     }//事件
 	 //////////////////////////////////////////////////////////////////////
     public void Awake()          //经理事件状态
@@ -911,7 +911,7 @@ public class UI_MainMenu : MonoBehaviour
                     {
                         return;
                     }
-                    UICalledManager.Instance.OpenUIID = 21;
+                    UICalledManager.Instance.OpenUIID = UICalledManager.UI_CallExtra_customer;
                     return;
                     
                 }
@@ -921,7 +921,7 @@ public class UI_MainMenu : MonoBehaviour
                     {
                         return;
                     }
-                    UICalledManager.Instance.OpenUIID = 22;
+                    UICalledManager.Instance.OpenUIID = UICalledManager.UI_CallQuick_checkOut;
                     return;
                     
                 }
@@ -931,7 +931,7 @@ public class UI_MainMenu : MonoBehaviour
                     {
                         return;
                     }
-                    UICalledManager.Instance.OpenUIID = 23;
+                    UICalledManager.Instance.OpenUIID = UICalledManager.UI_CallFast_customer;
                     return;
                     
                 }
@@ -941,7 +941,7 @@ public class UI_MainMenu : MonoBehaviour
                     {
                         return;
                     }
-                    UICalledManager.Instance.OpenUIID = 24;
+                    UICalledManager.Instance.OpenUIID = UICalledManager.UI_Advertisement;
                     return;
                     
                 }
