@@ -100,12 +100,12 @@ public class UI_Offline: UnityEngine.MonoBehaviour
         }
         this.time = this.slider.value * 60;
 
-        this.durationTime = (System.Single)GameData.instance.TimeDifference;
+        this.durationTime = GameData.instance.TimeDifference;
         if (this.durationTime < 0)
         {
             this.durationTime = -this.durationTime;
         }
-        this.durTime = (System.Double)this.durationTime;
+        this.durTime = this.durationTime;
         if (this.durTime < 2f * 60f)
         {
             this.durTime = this.durTime + 0.01f;
@@ -193,8 +193,8 @@ public class UI_Offline: UnityEngine.MonoBehaviour
     /// 领取双倍奖励
     public void GetTwoTimesProfit1()
     {
-        GameData.instance.AddCash(((BigDecimal)this.durTime * (BigDecimal)GameData.instance.ProfitPerMin()).GetWholePart() * (System.Numerics.BigInteger)2);
-        this.showText = FormatChange.instance.NumberFormatChange(((BigDecimal)this.durTime * (BigDecimal)GameData.instance.ProfitPerMin()).GetWholePart() * (System.Numerics.BigInteger)2 + "");
+        GameData.instance.AddCash(((BigDecimal)this.durTime * (BigDecimal)GameData.instance.ProfitPerMin()).GetWholePart() * 2);
+        this.showText = FormatChange.instance.NumberFormatChange(((BigDecimal)this.durTime * (BigDecimal)GameData.instance.ProfitPerMin()).GetWholePart() * 2 + "");
         UICalledManager.Instance.OpenUIID = -1;
 
         AndroidTouch.Instance.IsCanControol = true;
@@ -228,11 +228,10 @@ public class UI_Offline: UnityEngine.MonoBehaviour
         this.ScattersMoney = VipCarManager.Instance.Spawnpool.Spawn("ScattersMoneyShow");
 
         this.ScattersMoney.parent = MarketManager.Instance.EffectManager;
-        this.ScattersMoney.position = UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(System.Int32.Parse(UnityEngine.Screen.width + "") / 2, System.Int32.Parse(UnityEngine.Screen.height + "") / 2, 0));
+        this.ScattersMoney.position = UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0));
         this.ScattersMoney.eulerAngles = new UnityEngine.Vector3(135f, -45, 0);
         this.ScattersMoney.Find("ScattersMoney").GetComponent<UnityEngine.ParticleSystem>().Play();
-        System.String playerInfo = this.showText;
-        this.ScattersMoney.Find("Money").GetComponent<TMPro.TextMeshPro>().text = playerInfo;
+        this.ScattersMoney.Find("Money").GetComponent<TMPro.TextMeshPro>().text = this.showText;
         this.Invoke("StopEff2", 2f);
     }
     /// <summary>
@@ -249,8 +248,8 @@ public class UI_Offline: UnityEngine.MonoBehaviour
     public void GetThreeTimesProfit()
     {
         GameData.instance.AddDiamond(-20);
-        GameData.instance.AddCash(((BigDecimal)this.durTime * (BigDecimal)GameData.instance.ProfitPerMin()).GetWholePart() * (System.Numerics.BigInteger)3);
-        this.showText = FormatChange.instance.NumberFormatChange(((BigDecimal)this.durTime * (BigDecimal)GameData.instance.ProfitPerMin()).GetWholePart() * (System.Numerics.BigInteger)3 + "");
+        GameData.instance.AddCash(((BigDecimal)this.durTime * (BigDecimal)GameData.instance.ProfitPerMin()).GetWholePart() * 3);
+        this.showText = FormatChange.instance.NumberFormatChange(((BigDecimal)this.durTime * (BigDecimal)GameData.instance.ProfitPerMin()).GetWholePart() * 3 + "");
         UICalledManager.Instance.OpenUIID = -1;
         AndroidTouch.Instance.IsCanControol = true;
         FullScreenMaskManager.Instance.Hide();
@@ -265,11 +264,10 @@ public class UI_Offline: UnityEngine.MonoBehaviour
         this.ScattersMoney = VipCarManager.Instance.Spawnpool.Spawn("ScattersMoneyShow");
 
         this.ScattersMoney.parent = MarketManager.Instance.EffectManager;
-        this.ScattersMoney.position = UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(System.Int32.Parse(UnityEngine.Screen.width + "") / 2, System.Int32.Parse(UnityEngine.Screen.height + "") / 2, 0));
+        this.ScattersMoney.position = UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0));
         this.ScattersMoney.eulerAngles = new UnityEngine.Vector3(135f, -45, 0);
         this.ScattersMoney.Find("ScattersMoney").GetComponent<UnityEngine.ParticleSystem>().Play();
-        System.String playerInfo = this.showText;
-        this.ScattersMoney.Find("Money").GetComponent<TMPro.TextMeshPro>().text = playerInfo;
+        this.ScattersMoney.Find("Money").GetComponent<TMPro.TextMeshPro>().text = this.showText;
         this.Invoke("StopEff", 2f);
     }
 

@@ -46,43 +46,43 @@ public class UI_OtherAdvertise: UnityEngine.MonoBehaviour
         if (random > 0 && random <= 10)
         {
             UnityEngine.GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
-            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)90).GetWholePart().ToString());
+            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / 60 * 90).GetWholePart().ToString());
             this.randomTag = 0;
         }
         else if (random > 10 && random <= 20)
         {
             UnityEngine.GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
-            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)175).GetWholePart().ToString());
+            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / 60 * 175).GetWholePart().ToString());
             this.randomTag = 1;
         }
         else if (random > 20 && random <= 30)
         {
             UnityEngine.GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
-            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)260).GetWholePart().ToString());
+            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / 60 * 260).GetWholePart().ToString());
             this.randomTag = 2;
         }
         else if (random > 30 && random <= 40)
         {
             UnityEngine.GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
-            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)345).GetWholePart().ToString());
+            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / 60 * 345).GetWholePart().ToString());
             this.randomTag = 3;
         }
         else if (random > 40 && random <= 50)
         {
             UnityEngine.GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
-            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)430).GetWholePart().ToString());
+            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / 60 * 430).GetWholePart().ToString());
             this.randomTag = 4;
         }
         else if (random > 50 && random <= 60)
         {
             UnityEngine.GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
-            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)515).GetWholePart().ToString());
+            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / 60 * 515).GetWholePart().ToString());
             this.randomTag = 5;
         }
         else if (random > 60 && random <= 70)
         {
             UnityEngine.GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
-            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)600).GetWholePart().ToString());
+            this.profitText.text = FormatChange.instance.NumberFormatChange((BigDecimal.Parse(this.profit.ToString()) / 60 * 600).GetWholePart().ToString());
             this.randomTag = 6;
         }
         else if (random > 70 && random <= 100)
@@ -110,35 +110,35 @@ public class UI_OtherAdvertise: UnityEngine.MonoBehaviour
         switch (this.randomTag)
         {
             case 0:
-                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)90).GetWholePart().ToString());
+                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / 60 * 90).GetWholePart().ToString());
                 GameData.instance.AddCash(this.profit);
                 break;
             case 1:
-                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)175).GetWholePart().ToString());
+                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / 60 * 175).GetWholePart().ToString());
                 GameData.instance.AddCash(this.profit);
                 break;
             case 2:
-                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)260).GetWholePart().ToString());
+                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / 60 * 260).GetWholePart().ToString());
                 GameData.instance.AddCash(this.profit);
                 break;
             case 3:
-                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)345).GetWholePart().ToString());
+                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / 60 * 345).GetWholePart().ToString());
                 GameData.instance.AddCash(this.profit);
                 break;
             case 4:
-                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)430).GetWholePart().ToString());
+                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / 60 * 430).GetWholePart().ToString());
                 GameData.instance.AddCash(this.profit);
                 break;
             case 5:
-                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)515).GetWholePart().ToString());
+                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / 60 * 515).GetWholePart().ToString());
                 GameData.instance.AddCash(this.profit);
                 break;
             case 6:
-                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / (BigDecimal)60 * (BigDecimal)600).GetWholePart().ToString());
+                this.profit = System.Numerics.BigInteger.Parse((BigDecimal.Parse(this.profit.ToString()) / 60 * 600).GetWholePart().ToString());
                 GameData.instance.AddCash(this.profit);
                 break;
             case 7:
-                this.profit = (System.Numerics.BigInteger)30;
+                this.profit = 30;
                 GameData.instance.AddDiamond(30);
                 break;
         }
@@ -168,11 +168,10 @@ public class UI_OtherAdvertise: UnityEngine.MonoBehaviour
             this.ScattersItem = VipCarManager.Instance.Spawnpool.Spawn("ScattersMoneyShow");
         }
         this.ScattersItem.parent = MarketManager.Instance.EffectManager;
-        this.ScattersItem.position = UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(System.Int32.Parse(UnityEngine.Screen.width + "") / 2, System.Int32.Parse(UnityEngine.Screen.height + "") / 2, 0));
+        this.ScattersItem.position = UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0));
         this.ScattersItem.eulerAngles = new UnityEngine.Vector3(135f, -45, 0);
         this.ScattersItem.Find("ScattersMoney").GetComponent<UnityEngine.ParticleSystem>().Play();
-        System.String playerInfo = this.profit.ToString();
-        this.ScattersItem.Find("Money").GetComponent<TMPro.TextMeshPro>().text = playerInfo;
+        this.ScattersItem.Find("Money").GetComponent<TMPro.TextMeshPro>().text = this.profit.ToString();
     }
 
     //关闭获取金币showUI
