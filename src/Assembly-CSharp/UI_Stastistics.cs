@@ -50,11 +50,11 @@ public class UI_Stastistics : MonoBehaviour
 	{
 		this.AverageWaitTimeCalculation();
 		this.CustomerCapacityCalculation();
-		BigInteger bigInteger = default(BigInteger);
+		BigInteger totalProfit = 0;
 		for (int i = 0; i < GameData.instance.CounterNum; i++)
 		{
-			bigInteger += GameData.instance.AreaProfit[i];
-			this.EveryProfit.text = FormatChange.instance.NumberFormatChange(bigInteger.ToString());
+			totalProfit += GameData.instance.AreaProfit[i];
+			this.EveryProfit.text = FormatChange.instance.NumberFormatChange(totalProfit.ToString());
 		}
 		this.BuyingNum.text = MarketManager.Instance.MarketCustomerNum().ToString();
 		this.ParkingUse.text = ((float)ParkingData.parkingData.getShowUseNum() / (float)ParkingData.parkingData.ShowSpaceNum() * 100f).ToString("#0.0");
@@ -71,12 +71,12 @@ public class UI_Stastistics : MonoBehaviour
 
 	public void AverageWaitTimeCalculation()
 	{
-		double num = 0.0;
+		double waitTime = 0.0;
 		for (int i = 1; i < GameData.instance.CounterNum + 1; i++)
 		{
-			num += (double)(Mathf.Round(60f / (float)i) / (float)GameData.instance.CashierNum);
+			waitTime += Mathf.Round(60f / i) / GameData.instance.CashierNum;
 		}
-		this.AverageWaitTime.text = FormatChange.instance.NumberFormatChange(num.ToString());
+		this.AverageWaitTime.text = FormatChange.instance.NumberFormatChange(waitTime.ToString());
 	}
 
 	public void CustomerCapacityCalculation()
@@ -91,8 +91,8 @@ public class UI_Stastistics : MonoBehaviour
 			base.transform.Find("Scroll View/Viewport/Content/grid" + i + "/AreaNameText").GetComponent<Text>().text = GameData.instance.AreaName[i];
 			base.transform.Find("Scroll View/Viewport/Content/grid" + i + "/ItemNameText").GetComponent<Text>().text = this.ItemName[i];
 			base.transform.Find("Scroll View/Viewport/Content/grid" + i + "/ValueText/ValueText").GetComponent<Text>().text = FormatChange.instance.NumberFormatChange(this.profit[i].ToString());
-			base.transform.Find("Scroll View/Viewport/Content/grid" + i + "/ProfitText/ProfitText").GetComponent<Text>().text = FormatChange.instance.NumberFormatChange(((BigDecimal)this.profit[i] * (BigDecimal)(60f / (float)this.constant[i])).GetWholePart().ToString());
-			base.transform.Find("Scroll View/Viewport/Content/grid" + i + "/CustomerCapacityText/ProfitText").GetComponent<Text>().text = (60f / (float)this.constant[i]).ToString();
+			base.transform.Find("Scroll View/Viewport/Content/grid" + i + "/ProfitText/ProfitText").GetComponent<Text>().text = FormatChange.instance.NumberFormatChange(((BigDecimal)this.profit[i] * (BigDecimal)(60f / this.constant[i])).GetWholePart().ToString());
+			base.transform.Find("Scroll View/Viewport/Content/grid" + i + "/CustomerCapacityText/ProfitText").GetComponent<Text>().text = (60f / this.constant[i]).ToString();
 		}
 	}
 
@@ -177,12 +177,12 @@ public class UI_Stastistics : MonoBehaviour
 	{
 		for (int i = 0; i < GameData.instance.CounterNum; i++)
 		{
-			Transform transform = UnityEngine.Object.Instantiate<GameObject>(this.gridPreb).transform;
-			transform.SetParent(this.contentRectTransform);
-			transform.localPosition = Vector3.zero;
-			transform.localRotation = Quaternion.identity;
-			transform.localScale = Vector3.one;
-			transform.name = "grid" + i;
+			Transform grid = UnityEngine.Object.Instantiate<GameObject>(this.gridPreb).transform;
+			grid.SetParent(this.contentRectTransform);
+			grid.localPosition = Vector3.zero;
+			grid.localRotation = Quaternion.identity;
+			grid.localScale = Vector3.one;
+			grid.name = "grid" + i;
 			base.transform.Find("Scroll View/Viewport/Content/grid" + i + "/AreaNameText").GetComponent<Text>().text = this.areaName[i];
 			base.transform.Find("Scroll View/Viewport/Content/grid" + i + "/ValueText/ValueText").GetComponent<Text>().text = FormatChange.instance.NumberFormatChange(GameData.instance.AreaProfit[i].ToString());
 			base.transform.Find("Scroll View/Viewport/Content/grid" + i + "/ProfitText/ProfitText").GetComponent<Text>().text = FormatChange.instance.NumberFormatChange(((BigDecimal)GameData.instance.AreaProfit[i] * (BigDecimal)GameData.instance.CustomerCapacity[i]).GetWholePart().ToString());
@@ -432,7 +432,7 @@ public class UI_Stastistics : MonoBehaviour
 				break;
 			}
 			}
-			transform.SetSiblingIndex(1 + i);
+			grid.SetSiblingIndex(1 + i);
 		}
 	}
 
