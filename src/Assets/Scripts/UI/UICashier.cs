@@ -255,8 +255,8 @@ public class UICashier : MonoBehaviour
 
     public BigInteger UpdateCashierFormula(int curCashierNum)
     {
-        int temp = int.Parse(EventSystem.current.currentSelectedGameObject.transform.parent.name.Substring(EventSystem.current.currentSelectedGameObject.transform.parent.name.Length - 1, 1)) + int.Parse("1");
-        switch (temp)
+        int cashierNo = int.Parse(EventSystem.current.currentSelectedGameObject.transform.parent.name.Substring(EventSystem.current.currentSelectedGameObject.transform.parent.name.Length - 1, 1)) + 1;
+        switch (cashierNo)
         {
             case 1:
                 return ((BigDecimal)(5 * (1 - GameData.instance.epicTimes[16] * 0.02f)) * BigDecimal.Pow(1.6f, (BigInteger)(GameData.instance.CashierGrade[0] - 1))).GetWholePart();
@@ -339,7 +339,7 @@ public class UICashier : MonoBehaviour
 
     public void DataChange(int i)
     {
-        GameObject.Find("Cashier_bg/Scroll View/Viewport/content/employGrid" + i).transform.Find("bt_update/costText").GetComponent<Text>().text = UpdateCashierFormula(int.Parse(EventSystem.current.currentSelectedGameObject.transform.parent.name.Substring(EventSystem.current.currentSelectedGameObject.transform.parent.name.Length - 1, 1)) + int.Parse("1")).ToString();
+        GameObject.Find("Cashier_bg/Scroll View/Viewport/content/employGrid" + i).transform.Find("bt_update/costText").GetComponent<Text>().text = UpdateCashierFormula(int.Parse(EventSystem.current.currentSelectedGameObject.transform.parent.name.Substring(EventSystem.current.currentSelectedGameObject.transform.parent.name.Length - 1, 1)) + 1).ToString();
         GameObject.Find("Cashier_bg/Scroll View/Viewport/content/employGrid" + i).transform.Find("cashierEmploy/grade").GetComponent<Text>().text = GameData.instance.CashierGrade[int.Parse(EventSystem.current.currentSelectedGameObject.transform.parent.name.Substring(EventSystem.current.currentSelectedGameObject.transform.parent.name.Length - 1, 1))].ToString();
     }
 
