@@ -146,10 +146,10 @@ public class UI_VIP : UnityEngine.MonoBehaviour
             profit += BigInteger.Parse(((BigDecimal)GameData.instance.AreaProfit[i]*(BigDecimal)GameData.instance.CustomerCapacity[i]).GetWholePart().ToString());
         }
 
-        int num = Random.Range(1, 101);
+        int random = Random.Range(1, 101);
         if (GameData.instance.epicTimes[17] == 0)
         {
-            if (num > 0 && num <= 10)
+            if (random > 0 && random <= 10)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -157,7 +157,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 0;
             }
-            else if (num > 10 && num <= 20)
+            else if (random > 10 && random <= 20)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -165,7 +165,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 1;
             }
-            else if (num > 20 && num <= 30)
+            else if (random > 20 && random <= 30)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -173,7 +173,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 2;
             }
-            else if (num > 30 && num <= 40)
+            else if (random > 30 && random <= 40)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -181,7 +181,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 3;
             }
-            else if (num > 40 && num <= 50)
+            else if (random > 40 && random <= 50)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -189,7 +189,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 4;
             }
-            else if (num > 50 && num <= 60)
+            else if (random > 50 && random <= 60)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -197,7 +197,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 5;
             }
-            else if (num > 60 && num <= 70)
+            else if (random > 60 && random <= 70)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -205,7 +205,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 6;
             }
-            else if (num > 70 && num <= 100)
+            else if (random > 70 && random <= 100)
             {
                 GameObject.Find("BG/ProfitLogo").SetActive(false);
                 profitText.text = "30";
@@ -215,7 +215,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
 
         else if (GameData.instance.epicTimes[17] == 1)
         {
-            if (num > 0 && num <= 10)
+            if (random > 0 && random <= 10)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -223,7 +223,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 1;
             }
-            else if (num > 10 && num <= 20)
+            else if (random > 10 && random <= 20)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -231,7 +231,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 2;
             }
-            else if (num > 20 && num <= 30)
+            else if (random > 20 && random <= 30)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -239,7 +239,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 3;
             }
-            else if (num > 30 && num <= 40)
+            else if (random > 30 && random <= 40)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -247,7 +247,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 4;
             }
-            else if (num > 40 && num <= 50)
+            else if (random > 40 && random <= 50)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -255,7 +255,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 5;
             }
-            else if (num > 50 && num <= 60)
+            else if (random > 50 && random <= 60)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -263,7 +263,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 6;
             }
-            else if (num > 60 && num <= 100)
+            else if (random > 60 && random <= 100)
             {
                 GameObject.Find("BG/ProfitLogo").SetActive(false);
                 profitText.text = "30";
@@ -273,7 +273,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
 
         else if (GameData.instance.epicTimes[17] == 2)
         {
-            if (num > 0 && num <= 10)
+            if (random > 0 && random <= 10)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -281,7 +281,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 2;
             }
-            else if (num > 10 && num <= 20)
+            else if (random > 10 && random <= 20)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -289,7 +289,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 3;
             }
-            else if (num > 20 && num <= 30)
+            else if (random > 20 && random <= 30)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -297,7 +297,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 4;
             }
-            else if (num > 30 && num <= 40)
+            else if (random > 30 && random <= 40)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -305,7 +305,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 5;
             }
-            else if (num > 40 && num <= 50)
+            else if (random > 40 && random <= 50)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -313,7 +313,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 6;
             }
-            else if (num > 50 && num <= 100)
+            else if (random > 50 && random <= 100)
             {
                 GameObject.Find("BG/ProfitLogo").SetActive(false);
                 profitText.text = "30";
@@ -323,7 +323,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
 
         else if (GameData.instance.epicTimes[17] == 3)
         {
-            if (num > 0 && num <= 10)
+            if (random > 0 && random <= 10)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -331,7 +331,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 3;
             }
-            else if (num > 10 && num <= 20)
+            else if (random > 10 && random <= 20)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -339,7 +339,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 4;
             }
-            else if (num > 20 && num <= 30)
+            else if (random > 20 && random <= 30)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -347,7 +347,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 5;
             }
-            else if (num > 30 && num <= 40)
+            else if (random > 30 && random <= 40)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -355,7 +355,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 6;
             }
-            else if (num > 40 && num <= 100)
+            else if (random > 40 && random <= 100)
             {
                 GameObject.Find("BG/ProfitLogo").SetActive(false);
                 profitText.text = "30";
@@ -365,7 +365,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
 
         else if (GameData.instance.epicTimes[17] == 4)
         {
-            if (num > 0 && num <= 10)
+            if (random > 0 && random <= 10)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -373,7 +373,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 4;
             }
-            else if (num > 10 && num <= 20)
+            else if (random > 10 && random <= 20)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -381,7 +381,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 5;
             }
-            else if (num > 20 && num <= 30)
+            else if (random > 20 && random <= 30)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -389,7 +389,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 6;
             }
-            else if (num > 30 && num <= 100)
+            else if (random > 30 && random <= 100)
             {
                 GameObject.Find("BG/ProfitLogo").SetActive(false);
                 profitText.text = "30";
@@ -399,7 +399,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
 
         else if (GameData.instance.epicTimes[17] == 5)
         {
-            if (num > 0 && num <= 10)
+            if (random > 0 && random <= 10)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -407,7 +407,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 5;
             }
-            else if (num > 10 && num <= 20)
+            else if (random > 10 && random <= 20)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -415,7 +415,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 6;
             }
-            else if (num > 20 && num <= 100)
+            else if (random > 20 && random <= 100)
             {
                 GameObject.Find("BG/ProfitLogo").SetActive(false);
                 profitText.text = "30";
@@ -425,7 +425,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
 
         else if (GameData.instance.epicTimes[17] == 6)
         {
-            if (num > 0 && num <= 10)
+            if (random > 0 && random <= 10)
             {
                 GameObject.Find("BG/ProfitLogoDiamond").SetActive(false);
                 profitText.text = FormatChange.instance
@@ -433,7 +433,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
                     .ToString();
                 VipCarManager.Instance.RandomTag = 6;
             }
-            else if (num > 10 && num <= 100)
+            else if (random > 10 && random <= 100)
             {
                 GameObject.Find("BG/ProfitLogo").SetActive(false);
                 profitText.text = "30";
@@ -444,7 +444,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
 
         else if (GameData.instance.epicTimes[17] == 7)
         {
-            if (num > 0 && num <= 100)
+            if (random > 0 && random <= 100)
             {
                 GameObject.Find("BG/ProfitLogo").SetActive(false);
                 profitText.text = "30";
