@@ -49,7 +49,7 @@ public class UICalledManager : MonoBehaviour
     GameObject TeachPreb;
     GameObject LoadPreb;
     GameObject canvas;
-    GameObject Image;
+    GameObject ProfitBannerPreb;
     GameObject banner;
     GameObject cloneObj;
     GameObject StastisticsPreb;
@@ -152,13 +152,13 @@ public class UICalledManager : MonoBehaviour
         LoadPreb = Resources.Load<GameObject>("Prefabs/UI/Load/UI_Load");
         StastisticsPreb = Resources.Load<GameObject>("Prefabs/UI/Stastistics/UI_stastistics");
 
-        Image = Resources.Load<GameObject>("Prefabs/UI/Image/ProfitBanner");
+        ProfitBannerPreb = Resources.Load<GameObject>("Prefabs/UI/Image/ProfitBanner");
         NewCityPreb = Resources.Load<GameObject>("Prefabs/UI/NewCity/UI_NewCity");
 
         FullScreenMaskPreb = Resources.Load<GameObject>("Prefabs/UI/FullScreenMask/FullScreenMask");
 
         DontDestroyOnLoad(gameObject);
-        banner = Instantiate(Image);
+        banner = Instantiate(ProfitBannerPreb);
         banner.transform.SetParent(transform);
         banner.transform.localScale = Vector3.one;
     }
