@@ -62,7 +62,7 @@ public class UIAdvertising : MonoBehaviour
         UICalledManager.Instance.OpenUIID = -1;
         AndroidTouch.Instance.IsCanControol = true;
         FullScreenMaskManager.Instance.Hide();
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         Destroy(gameObject);
     }
 }

@@ -309,7 +309,7 @@ public class UI_Offline: UnityEngine.MonoBehaviour
         UICalledManager.Instance.OpenUIID = -1;
         AndroidTouch.Instance.IsCanControol = true;
         FullScreenMaskManager.Instance.Hide();
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         UnityEngine.Object.Destroy(this.gameObject);
     }
 
@@ -321,7 +321,7 @@ public class UI_Offline: UnityEngine.MonoBehaviour
         UICalledManager.Instance.OpenUIID = -1;
         AndroidTouch.Instance.IsCanControol = true;
         FullScreenMaskManager.Instance.Hide();
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         this.GetTimesProfit1();
     }
 }

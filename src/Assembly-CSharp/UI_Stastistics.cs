@@ -449,7 +449,7 @@ public class UI_Stastistics : MonoBehaviour
 		UICalledManager.Instance.OpenUIID = -1;
 		AndroidTouch.Instance.IsCanControol = true;
 		FullScreenMaskManager.Instance.Hide();
-		UI_MainMenu.Instance.Task1();
+		UI_MainMenu.Instance.CheckTaskComplete();
 		UnityEngine.Object.Destroy(base.transform.parent.gameObject);
 	}
 

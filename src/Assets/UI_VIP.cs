@@ -123,7 +123,7 @@ public class UI_VIP : UnityEngine.MonoBehaviour
         SDKManager.Instance.UmengEventSDK("3", GameData.instance.UmengVIPNum.ToString());
         GameData.instance.writeUmengTimes();
 
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
         Destroy(gameObject);
         if (OkEnumerator != null)

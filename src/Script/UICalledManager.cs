@@ -179,7 +179,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(AdvertisingPreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
     }
 
@@ -190,7 +190,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(CashierPreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
     }
 
@@ -201,7 +201,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(EpicUpdatePreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
     }
 
@@ -212,7 +212,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(Extra_customerPreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
     }
 
@@ -223,7 +223,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(Fast_customerPreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
     }
 
@@ -234,7 +234,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(AdvertisementPreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
     }
 
@@ -262,7 +262,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(ManagerPreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
     }
 
@@ -275,7 +275,7 @@ public class UICalledManager : MonoBehaviour
         cloneObj.transform.SetParent(transform, false);
         AndroidTouch.Instance.IsCanControol = false;
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
     }
 
@@ -286,7 +286,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(OfficePreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         Sound.Instance.PlayAudioByName("2");//Sound
     }
 
@@ -296,7 +296,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(StastisticsPreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         Sound.Instance.PlayAudioByName("2");//Sound
     }
     public void CallNewCity()
@@ -305,7 +305,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(NewCityPreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         Sound.Instance.PlayAudioByName("2");//Sound
     }
     public void CallParking()
@@ -315,7 +315,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(ParkingPreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         Sound.Instance.PlayAudioByName("2");//Sound
     }
 
@@ -326,7 +326,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(Quick_CheckOutPreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
     }
 
@@ -337,7 +337,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(SettingsPreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
     }
 
@@ -348,7 +348,7 @@ public class UICalledManager : MonoBehaviour
         transform.localScale = Vector3.one;
         cloneObj = Instantiate(TaskPreb);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
     }
 
@@ -360,13 +360,13 @@ public class UICalledManager : MonoBehaviour
         cloneObj = Instantiate(VIPPreb);
         cloneObj.GetComponent<UI_VIP>().GetBackCall(cancle, ok);
         cloneObj.transform.SetParent(transform, false);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         Sound.Instance.PlayAudioByName("2");//Sound
     }
 
     public void CallArea(int id)
     {
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         if (Teach.Instance.CurTeachStatus >= 8)
         {
             transform.parent = AddUI.instance.Canvas;
@@ -393,7 +393,7 @@ public class UICalledManager : MonoBehaviour
         cloneObj = Instantiate(TeachPreb);
         cloneObj.transform.SetParent(transform, false);
         cloneObj.GetComponent<UI_Teach>().ShowDialog(step);
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
     }
     #endregion
 

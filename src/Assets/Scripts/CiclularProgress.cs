@@ -127,25 +127,25 @@ public class CiclularProgress : MonoBehaviour {
             GameData.Instance.AreaServerdNum[ShopOrder]++;
             if (GameData.Instance.AreaServerdNum[0] == 20 && GameData.instance.completeCount == 1)
             {
-                UI_MainMenu.Instance.Task1();
+                UI_MainMenu.Instance.CheckTaskComplete();
             }
             if (GameData.Instance.AreaServerdNum[0] == 500 && GameData.instance.completeCount == 10)
             {
-                UI_MainMenu.Instance.Task1();
+                UI_MainMenu.Instance.CheckTaskComplete();
             }
             if (GameData.Instance.AreaServerdNum[1] == 50 && GameData.instance.completeCount == 8)
             {
-                UI_MainMenu.Instance.Task1();
+                UI_MainMenu.Instance.CheckTaskComplete();
             }
 
             if (GameData.Instance.AreaServerdNum[3] == 250 && GameData.instance.completeCount == 21)
             {
-                UI_MainMenu.Instance.Task1();
+                UI_MainMenu.Instance.CheckTaskComplete();
             }
 
             if (GameData.Instance.AreaServerdNum[8] == 250 && GameData.instance.completeCount == 30)
             {
-                UI_MainMenu.Instance.Task1();
+                UI_MainMenu.Instance.CheckTaskComplete();
             }
 
             GameData.Instance.WriteAreaServerdNum();

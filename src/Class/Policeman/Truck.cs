@@ -130,7 +130,7 @@ public class Truck : MonoBehaviour, IPointerClickHandler
         int tag = UnityEngine.Random.Range(0, prize.Length);
         int num = prize[tag];
         GameData.Instance.TrackNum += 1;
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         GameData.Instance.WriteTrackNum();
         money = num * GameData.Instance.ProfitPerMin() / 60;
 

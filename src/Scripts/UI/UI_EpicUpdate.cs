@@ -553,7 +553,7 @@ public class UI_EpicUpdate : MonoBehaviour
         UICalledManager.Instance.OpenUIID = -1;
         AndroidTouch.Instance.IsCanControol = true;
         FullScreenMaskManager.Instance.Hide();
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
 
         //关闭升级界面
         Destroy(this.gameObject);

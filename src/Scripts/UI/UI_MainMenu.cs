@@ -317,7 +317,7 @@ public class UI_MainMenu : MonoBehaviour
         fastTrackCashierTimeGo.gameObject.SetActive(false);
         DurationTime = haveAd.transform.Find("Time").GetComponent<Text>();
         //广告时间的显示
-        Task1();            //任务确定
+        CheckTaskComplete();            //任务确定
         FixEventPos();      //事件位置设定
         InvokeRepeating("CheckNewCityInfo", 0f, 10);
     }//main exec
@@ -521,7 +521,7 @@ public class UI_MainMenu : MonoBehaviour
     /// <summary>
     /// 任务完成
     /// </summary>
-    public void Task1()
+    public void CheckTaskComplete()
     {
         switch (GameData.instance.completeCount)
         {

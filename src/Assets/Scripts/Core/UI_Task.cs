@@ -190,7 +190,7 @@ public class UI_Task : MonoBehaviour
             GetMoneyEffect();
             loadMissionData(GameData.instance.completeCount);
             UI_MainMenu.Instance.OriginState();
-            UI_MainMenu.Instance.Task1();
+            UI_MainMenu.Instance.CheckTaskComplete();
             gameObject.SetActive(false);
         }
 
@@ -371,7 +371,7 @@ public class UI_Task : MonoBehaviour
         AndroidTouch.Instance.IsCanControol = true;
         FullScreenMaskManager.Instance.Hide();
         Sound.Instance.PlayAudioByName("10");
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         Destroy(gameObject);
     }
 

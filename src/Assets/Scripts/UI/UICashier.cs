@@ -96,7 +96,7 @@ public class UICashier : MonoBehaviour
             AndroidTouch.Instance.IsCanControol = false;
         }
 
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         Sound.Instance.PlayAudioByName("10");
         Destroy(this.gameObject);
     }

@@ -98,7 +98,7 @@ public class UI_Area : MonoBehaviour
             Teach.Instance.SetStatus(10, 1);
         }
         init();
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
     }
 
     /// <summary>
@@ -117,7 +117,7 @@ public class UI_Area : MonoBehaviour
         GameData.Instance.WriteAll();
         MarketManager.Instance.ShopList[i].GetComponent<Shop>().Read();
         init();
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
     }
 
     BigInteger Price()
@@ -143,7 +143,7 @@ public class UI_Area : MonoBehaviour
         {
             AndroidTouch.Instance.IsCanControol = false;
         }
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         Destroy(gameObject);
     }
 

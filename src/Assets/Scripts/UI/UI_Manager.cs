@@ -11,7 +11,7 @@ public class UI_Manager : MonoBehaviour
         UICalledManager.Instance.OpenUIID = -1;
         AndroidTouch.Instance.IsCanControol = true;
         FullScreenMaskManager.Instance.Hide();
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         Destroy(gameObject);
     }
 }

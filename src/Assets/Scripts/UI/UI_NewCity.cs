@@ -69,7 +69,7 @@ public class UI_NewCity : MonoBehaviour
         {
             AndroidTouch.Instance.IsCanControol = false;
         }
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         Destroy(gameObject);
     }
 }

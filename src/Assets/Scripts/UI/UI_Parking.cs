@@ -232,7 +232,7 @@ public class UI_Parking: MonoBehaviour
         {
             AndroidTouch.Instance.IsCanControol = false;
         }
-        UI_MainMenu.Instance.Task1();
+        UI_MainMenu.Instance.CheckTaskComplete();
         if (isUp)
         {
             isUp = false;
