@@ -144,7 +144,7 @@ public class UI_OtherAdvertise: UnityEngine.MonoBehaviour
         }
         this.GetMoney();
         GameData.instance.UmengOtherNum++;
-        SDKManager.Instance.UmengEventSDK(5 + "", GameData.instance.UmengOtherNum + "");
+        SDKManager.Instance.UmengEventSDK("5", GameData.instance.UmengOtherNum + "");
         GameData.instance.writeUmengTimes();
         UICalledManager.Instance.OpenUIID = -1;
         AndroidTouch.Instance.IsCanControol = true;

@@ -49,7 +49,7 @@ public class UI_Quick_checkOut: MonoBehaviour
         GameData.Instance.ExpressCheckoutIsTrue();
         #region 数据统计
         GameData.instance.UmengCheckOutNum++;
-        SDKManager.Instance.UmengEventSDK("" + (1), "" + GameData.instance.UmengCheckOutNum);
+        SDKManager.Instance.UmengEventSDK("1", "" + GameData.instance.UmengCheckOutNum);
         GameData.instance.writeUmengTimes();
         #endregion
         Destroy(gameObject);
