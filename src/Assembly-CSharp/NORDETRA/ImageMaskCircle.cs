@@ -131,19 +131,19 @@ namespace NORDETRA
                 int s1, s2, s3;
                 for (var i = 0; i < triangles.Length; i++)
                 {
-                    int inedx = _segmentOpen*2+i;
-                    if (inedx == vertices.Length-1)
+                    int index = _segmentOpen*2+i;
+                    if (index == vertices.Length-1)
                     {
                         s1 = 0;
                     }
                     else
                     {
-                        s1=inedx%2==0?inedx:inedx+1;    
+                        s1=index%2==0?index:index+1;    
                     }
                     
                     
-                    s2 = inedx+2-(inedx+2>=vertices.Length?vertices.Length:0);
-                    s3 = (((int) Mathf.Floor(inedx / 2)) * 2 + 1);
+                    s2 = index+2-(index+2>=vertices.Length?vertices.Length:0);
+                    s3 = (((int) Mathf.Floor(index / 2)) * 2 + 1);
                     triangles[i] = new Vector3(s1, s2, s3);
                 }
             }
@@ -248,8 +248,8 @@ namespace NORDETRA
 
             for (var i = 0; i < (triangles == null ? 0 : triangles.Length); i++)
             {
-                var time = triangles[i];
-                vh.AddTriangle((int) time.x, (int) time.y, (int) time.z);
+                var triangle = triangles[i];
+                vh.AddTriangle((int) triangle.x, (int) triangle.y, (int) triangle.z);
             }
         }
     }
