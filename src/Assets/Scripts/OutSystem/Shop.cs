@@ -304,12 +304,12 @@ public class Shop : MonoBehaviour
         SalequeueQueueAll.Clear();
         for (int j = 0; j < TeamNum; j++)
         {
-            List<Customer> salequeue_ = new List<Customer>();
+            List<Customer> queue = new List<Customer>();
             for (int i = 0; i < QueueLen; i++)
             {
-                salequeue_.Add(null);
+                queue.Add(null);
             }
-            SalequeueQueueAll.Add(salequeue_);
+            SalequeueQueueAll.Add(queue);
         }
 
         CurCustomer.Clear();
@@ -386,11 +386,11 @@ public class Shop : MonoBehaviour
         GameObject tfCustomerFirstPos;
         if (tfCustomerFirst.transform.childCount < GameData.Instance.ShopLvMax)
         {
-            tfCustomerFirstPos = MarketManager.Instance.transform.Find("ShopPosData/CustomerPos/First/" + (shopType + 1) + "/" + ((MarketManager.Instance.ShopList[(int)shopType].GetComponent<Shop>().Lv > tfCustomerFirst.transform.childCount) ? tfCustomerFirst.transform.childCount : MarketManager.Instance.ShopList[(int)shopType].GetComponent<Shop>().Lv)).gameObject;
+            tfCustomerFirstPos = MarketManager.Instance.transform.Find("ShopPosData/CustomerPos/First/" + (shopType + 1) + "/" + ((MarketManager.Instance.ShopList[shopType].GetComponent<Shop>().Lv > tfCustomerFirst.transform.childCount) ? tfCustomerFirst.transform.childCount : MarketManager.Instance.ShopList[shopType].GetComponent<Shop>().Lv)).gameObject;
         }
         else
         {
-            tfCustomerFirstPos = MarketManager.Instance.transform.Find("ShopPosData/CustomerPos/First/" + (shopType + 1) + "/" + MarketManager.Instance.ShopList[(int)shopType].GetComponent<Shop>().Lv).gameObject;
+            tfCustomerFirstPos = MarketManager.Instance.transform.Find("ShopPosData/CustomerPos/First/" + (shopType + 1) + "/" + MarketManager.Instance.ShopList[shopType].GetComponent<Shop>().Lv).gameObject;
         }
         Vector3 finishPos = ShopModel.transform.position;
         finishPos += tfCustomerFirstPos.transform.position;
@@ -420,11 +420,11 @@ public class Shop : MonoBehaviour
         GameObject tfCustomerQueuePos;
         if (tfCustomerQueue.transform.childCount < GameData.Instance.ShopLvMax)
         {
-            tfCustomerQueuePos = MarketManager.Instance.transform.Find("ShopPosData/CustomerPos/Queue/" + (shopType + 1) + "/" + ((MarketManager.Instance.ShopList[(int)shopType].GetComponent<Shop>().Lv > tfCustomerQueue.transform.childCount) ? tfCustomerQueue.transform.childCount : MarketManager.Instance.ShopList[(int)shopType].GetComponent<Shop>().Lv)).gameObject;
+            tfCustomerQueuePos = MarketManager.Instance.transform.Find("ShopPosData/CustomerPos/Queue/" + (shopType + 1) + "/" + ((MarketManager.Instance.ShopList[shopType].GetComponent<Shop>().Lv > tfCustomerQueue.transform.childCount) ? tfCustomerQueue.transform.childCount : MarketManager.Instance.ShopList[shopType].GetComponent<Shop>().Lv)).gameObject;
         }
         else
         {
-            tfCustomerQueuePos = MarketManager.Instance.transform.Find("ShopPosData/CustomerPos/Queue/" + (shopType + 1) + "/" + MarketManager.Instance.ShopList[(int)shopType].GetComponent<Shop>().Lv).gameObject;
+            tfCustomerQueuePos = MarketManager.Instance.transform.Find("ShopPosData/CustomerPos/Queue/" + (shopType + 1) + "/" + MarketManager.Instance.ShopList[shopType].GetComponent<Shop>().Lv).gameObject;
         }
         for (int i = 0; i < SalequeueQueueAll[teamId].Count; i++)
         {
@@ -452,11 +452,11 @@ public class Shop : MonoBehaviour
         GameObject tfCustomerFirstPos;
         if (tfCustomerFirst.transform.childCount < GameData.Instance.ShopLvMax)
         {
-            tfCustomerFirstPos = MarketManager.Instance.transform.Find("ShopPosData/CustomerPos/First/" + (shopType + 1) + "/" + ((MarketManager.Instance.ShopList[(int)shopType].GetComponent<Shop>().Lv > tfCustomerFirst.transform.childCount) ? tfCustomerFirst.transform.childCount : MarketManager.Instance.ShopList[(int)shopType].GetComponent<Shop>().Lv)).gameObject;
+            tfCustomerFirstPos = MarketManager.Instance.transform.Find("ShopPosData/CustomerPos/First/" + (shopType + 1) + "/" + ((MarketManager.Instance.ShopList[shopType].GetComponent<Shop>().Lv > tfCustomerFirst.transform.childCount) ? tfCustomerFirst.transform.childCount : MarketManager.Instance.ShopList[shopType].GetComponent<Shop>().Lv)).gameObject;
         }
         else
         {
-            tfCustomerFirstPos = MarketManager.Instance.transform.Find("ShopPosData/CustomerPos/First/" + (shopType + 1) + "/" + MarketManager.Instance.ShopList[(int)shopType].GetComponent<Shop>().Lv).gameObject;
+            tfCustomerFirstPos = MarketManager.Instance.transform.Find("ShopPosData/CustomerPos/First/" + (shopType + 1) + "/" + MarketManager.Instance.ShopList[shopType].GetComponent<Shop>().Lv).gameObject;
         }
 
         Vector3 finishPos = ShopModel.transform.position;
@@ -671,10 +671,10 @@ public class Shop : MonoBehaviour
             sp.transform.localPosition = pos;
             Salesperson.Add(sp);
         }
-        Invoke("FindCurstomer", 1f);
+        Invoke("FindCustomer", 1f);
     }
 
-    public void FindCurstomer()
+    public void FindCustomer()
     {
         for (int i = 0; i < SalespersonNum; i++)
         {
@@ -714,19 +714,19 @@ public class Shop : MonoBehaviour
         Lv++;
 
         Destroy(ShopModel);
-        float[] hold = new float[5];
-        bool[] status = new bool[5];
+        float[] progressTimes = new float[5];
+        bool[] receptions = new bool[5];
 
         for (int i = 0; i < CurCustomer.Count; i++)
         {
             if (CurCustomer[i] != null)
             {
-                hold[i] = CurCustomer[i].GetSalespersonProgressTime();
+                progressTimes[i] = CurCustomer[i].GetSalespersonProgressTime();
             }
         }
         for (int i = 0; i < SalespersonNum; i++)
         {
-            status[i] = this.Salesperson[i].GetComponent<Salesperson>().Reception;
+            receptions[i] = this.Salesperson[i].GetComponent<Salesperson>().Reception;
         }
         Creator();
         for (int j = 0; j < SalequeueQueueAll.Count; j++)
@@ -749,14 +749,14 @@ public class Shop : MonoBehaviour
         }
         for (int i = 0; i < SalespersonNum; i++)
         {
-            this.Salesperson[i].GetComponent<Salesperson>().Reception = status[i];
+            this.Salesperson[i].GetComponent<Salesperson>().Reception = receptions[i];
         }
         for (int i = 0; i < CurCustomer.Count; i++)
         {
             if (CurCustomer[i] != null)
             {
                 CurCustomerResetPos(i);
-                CurCustomer[i].ReProgressTime(hold[i]);
+                CurCustomer[i].ReProgressTime(progressTimes[i]);
             }
         }
         UpdateEffPosition();
