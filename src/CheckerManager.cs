@@ -66,7 +66,7 @@ public class CheckerManager : MonoBehaviour {
     void Awake () {
         CheckerManager.Instance = this;
 
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < checkerNum_MAX; i++)
         {
             Checkers.Add(null);
         }
@@ -94,10 +94,10 @@ public class CheckerManager : MonoBehaviour {
     public int CheckerQueueNum(int id)
     {
         int customerNum = 0;
-        List<Customer> checkerQ = Checkers[id].GetComponent<Checker>().CheckerQueue;
-        for (int i = 0; i < checkerQ.Count; i++)
+        List<Customer> queue = Checkers[id].GetComponent<Checker>().CheckerQueue;
+        for (int i = 0; i < queue.Count; i++)
         {
-            if (checkerQ[i] != null)
+            if (queue[i] != null)
                 customerNum++;
         }
         return customerNum;
@@ -237,11 +237,9 @@ public class CheckerManager : MonoBehaviour {
 
                     customer.SetStatus(Customer.STATUS_CHECKERQUEUEING);
                     customer.SetEnable(true);
-                    Vector3 temp = CheckerQueuePos[curID].transform.position;
-                    temp.z += customer.CashierQueueOrder * 0.7f;
+                    Vector3 dest = CheckerQueuePos[curID].transform.position;
+                    dest.z += customer.CashierQueueOrder * 0.7f;
          
-
-                    Vector3 dest = temp;
 
                     customer.SetMove(true, dest);
                     StartCoroutine(customer.MoveToDestination(dest, null));
@@ -254,7 +252,7 @@ public class CheckerManager : MonoBehaviour {
     public void AllClear()
     {
 
-        for (int i = 0; i < 8; ++i)
+        for (int i = 0; i < checkerNum_MAX; ++i)
         {
             if (Checkers[i] != null)
             {
@@ -266,7 +264,7 @@ public class CheckerManager : MonoBehaviour {
         }
 
         Checkers.Clear();
-        for (int i = 0; i < 8; ++i)
+        for (int i = 0; i < checkerNum_MAX; ++i)
         {
             Checkers.Add(null);
         }
@@ -293,10 +291,10 @@ public class CheckerManager : MonoBehaviour {
 
 
 
-        GameObject CheckerNull = transform.Find("Checker").gameObject;
-        for (int i = 0; i < CheckerNull.transform.childCount; i++)
+        GameObject checkerParent = transform.Find("Checker").gameObject;
+        for (int i = 0; i < checkerParent.transform.childCount; i++)
         {
-            Destroy(CheckerNull.transform.GetChild(i).gameObject);
+            Destroy(checkerParent.transform.GetChild(i).gameObject);
         }
 
         for (int i = 0; i < GameData.instance.CashierNum; ++i)
