@@ -86,18 +86,18 @@ public class Checker : Man,IPointerClickHandler
     {
         manType = 1;
 
-        int num = Random.Range(0, 1);
-        GameObject allDressMan = Instantiate(Resources.Load("Prefabs/manmode/" + "checker" + "_" + num) as GameObject);
+        int model = Random.Range(0, 1);
+        GameObject allDressMan = Instantiate(Resources.Load("Prefabs/manmode/" + "checker" + "_" + model) as GameObject);
         allDressMan.transform.parent = transform;
         allDressMan.transform.rotation = Quaternion.Euler(0, 90, 0);
 
-        Vector3 tru = allDressMan.transform.position;
-        tru.x = -0.25f;
-        tru.y = 0.18f;
-        allDressMan.transform.position = tru;
+        Vector3 pos = allDressMan.transform.position;
+        pos.x = -0.25f;
+        pos.y = 0.18f;
+        allDressMan.transform.position = pos;
 
-        GameObject prefabs = (GameObject)Resources.Load("Prefabs/checkout/" + "checkout_lvl_" + GameData.instance.CashierGrade[0] / 10);
-        Counter = Instantiate(prefabs);
+        GameObject prefab = (GameObject)Resources.Load("Prefabs/checkout/" + "checkout_lvl_" + GameData.instance.CashierGrade[0] / 10);
+        Counter = Instantiate(prefab);
         Counter.transform.parent = transform;
         Counter.transform.position = checkerPos.transform.position;
         Counter.transform.Find("Num").GetComponent<TextMesh>().gameObject.SetActive(true);
@@ -139,8 +139,8 @@ public class Checker : Man,IPointerClickHandler
     {
         Destroy(Counter);
 
-        GameObject prefabs = (GameObject)Resources.Load("Prefabs/checkout/" + "checkout_lvl_" + GameData.instance.CashierGrade[CashierID] / 10);
-        Counter = Instantiate(prefabs);
+        GameObject prefab = (GameObject)Resources.Load("Prefabs/checkout/" + "checkout_lvl_" + GameData.instance.CashierGrade[CashierID] / 10);
+        Counter = Instantiate(prefab);
         Counter.transform.parent = transform;
         Counter.transform.position = checkerPos.transform.position;
         Counter.transform.Find("Num").GetComponent<TextMesh>().gameObject.SetActive(true);
