@@ -116,7 +116,7 @@ public class Truck : MonoBehaviour, IPointerClickHandler
         anim = tobj.GetComponent<Animation>();
     }
 
-    public void AddMoeny()
+    public void AddMoney()
     {
         if (!canTouch)
         {
@@ -127,12 +127,12 @@ public class Truck : MonoBehaviour, IPointerClickHandler
             return;
         }
         int[] prize = { 5, 10, 15, 20 };
-        int tag = UnityEngine.Random.Range(0, prize.Length);
-        int num = prize[tag];
+        int index = UnityEngine.Random.Range(0, prize.Length);
+        int seconds = prize[index];
         GameData.Instance.TrackNum += 1;
         UI_MainMenu.Instance.Task1();
         GameData.Instance.WriteTrackNum();
-        money = num * GameData.Instance.ProfitPerMin() / 60;
+        money = seconds * GameData.Instance.ProfitPerMin() / 60;
 
         GameData.Instance.AddCash(money);
         
@@ -165,15 +165,15 @@ public class Truck : MonoBehaviour, IPointerClickHandler
         if (TruckManager.Instance != null && PosArray != null)
         {
             transform.position = TruckManager.Instance.StartPos.transform.position;
-            GetLocatioIdle();
+            GetLocationIdle();
             StartCoroutine(Ready());
         }
     }
 
-    public void GetLocatioIdle()
+    public void GetLocationIdle()
     {
-        LocationID = TruckManager.Instance.LocatioIdle[0];
-        TruckManager.Instance.LocatioIdle.RemoveAt(0);
+        LocationID = TruckManager.Instance.LocationIdle[0];
+        TruckManager.Instance.LocationIdle.RemoveAt(0);
         if (posArray == null)
         {
             posArray = new GameObject[1];
@@ -206,7 +206,7 @@ public class Truck : MonoBehaviour, IPointerClickHandler
         {
             firstInit = false;
             transform.position = TruckManager.Instance.StartPos.transform.position;
-            GetLocatioIdle();
+            GetLocationIdle();
             StartCoroutine(Ready());
         }
         if (inStop)
@@ -297,7 +297,7 @@ public class Truck : MonoBehaviour, IPointerClickHandler
 
     IEnumerator WaitHide()
     {
-        TruckManager.Instance.LocatioIdle.Add(LocationID);
+        TruckManager.Instance.LocationIdle.Add(LocationID);
         yield return new WaitForSeconds(6);
         Step = 0;
         TruckManager.Instance.TruckList.Remove(gameObject);
@@ -324,7 +324,7 @@ public class Truck : MonoBehaviour, IPointerClickHandler
                 Teach.Instance.SetStatus(29, 1);
             }
 
-            AddMoeny();
+            AddMoney();
             StartToGo();
             inStop = false;
         }

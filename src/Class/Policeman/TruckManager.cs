@@ -8,7 +8,7 @@ public class TruckManager : MonoBehaviour
     private SpawnPool spawnPool;
     public GameObject startPos;
     public List<GameObject> TruckList = new List<GameObject>();
-    private List<int> locatioIdle = new List<int>();
+    private List<int> locationIdle = new List<int>();
 
     public static TruckManager Instance
     {
@@ -49,16 +49,16 @@ public class TruckManager : MonoBehaviour
         }
     }
 
-    public List<int> LocatioIdle
+    public List<int> LocationIdle
     {
         get
         {
-            return locatioIdle;
+            return locationIdle;
         }
 
         set
         {
-            locatioIdle = value;
+            locationIdle = value;
         }
     }
 
@@ -68,16 +68,16 @@ public class TruckManager : MonoBehaviour
         spawnPool = FamilyManager.instance.SpawnPool;
         for (int i = 0; i < 4; i++)
         {
-            LocatioIdle.Add(i);
+            LocationIdle.Add(i);
         }
     }
 
     public void AllClear()
     {
-        LocatioIdle.Clear();
+        LocationIdle.Clear();
         for (int i = 0; i < 4; i++)
         {
-            LocatioIdle.Add(i);
+            LocationIdle.Add(i);
         }
         for (int i = 0; i < TruckList.Count; i++)
         {
@@ -97,7 +97,7 @@ public class TruckManager : MonoBehaviour
 
     public void AddTruck()
     {
-        if (LocatioIdle.Count == 0)
+        if (LocationIdle.Count == 0)
         {
             return;
         }
