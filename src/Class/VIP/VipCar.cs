@@ -48,8 +48,7 @@ public class VipCar : MonoBehaviour, IPointerClickHandler
 
     void Awake()
     {
-        int tag = car_model.Length;
-        car_model_type = Instantiate(car_model[UnityEngine.Random.Range(0, tag)]);
+        car_model_type = Instantiate(car_model[UnityEngine.Random.Range(0, car_model.Length)]);
         car_model_type.transform.parent = transform;
         car_model_type.transform.position = Vector3.zero;
         anim = car_model_type.GetComponent<Animation>();
@@ -87,8 +86,7 @@ public class VipCar : MonoBehaviour, IPointerClickHandler
         ScattersItem.position = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width / 2, Screen.height / 2, 0));
         ScattersItem.eulerAngles = new Vector3(135, -45, 0);
         ScattersItem.transform.Find("ScattersMoney").GetComponent<ParticleSystem>().Play();
-        string changedNum = GameData.Instance.ProfitText;
-        ScattersItem.transform.Find("Money").GetComponent<TMPro.TextMeshPro>().text = changedNum;
+        ScattersItem.transform.Find("Money").GetComponent<TMPro.TextMeshPro>().text = GameData.Instance.ProfitText;
     }
 
     IEnumerator MoveToStop()
@@ -137,7 +135,7 @@ public class VipCar : MonoBehaviour, IPointerClickHandler
         timeADD = 0;
     }
 
-    public void UpdateParkingdEvent()
+    public void UpdateParkingEvent()
     {
         if (runIndex >= 6)
         {
@@ -247,7 +245,7 @@ public class VipCar : MonoBehaviour, IPointerClickHandler
         {
             curLv = 9;
         }
-        Vector3 runPos = VipCarManager.Instance.transform.Find("intoParkingPos_vip/" + curLv + "/pos" + (1)).position;
+        Vector3 runPos = VipCarManager.Instance.transform.Find("intoParkingPos_vip/" + curLv + "/pos1").position;
         SetMove(true, runPos);
         timeADD = 0;
         runIndex = 0;
@@ -322,12 +320,12 @@ public class VipCar : MonoBehaviour, IPointerClickHandler
                 return;
             }
             isStop = false;
-            UICalledManager.Instance.CallVIP(CancleCall(), OKCall());
+            UICalledManager.Instance.CallVIP(CancelCall(), OKCall());
 
         }
     }
 
-    IEnumerator CancleCall()
+    IEnumerator CancelCall()
     {
         runIndex += 1;
         Sound.Instance.PlayAudioByName("7");

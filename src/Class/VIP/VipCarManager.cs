@@ -129,7 +129,7 @@ public class VipCarManager : MonoBehaviour
         vipCar.position = startpos;
         vipCar.rotation = transform.Find("intoParkingPos_vip/" + curLv + "/pos1").rotation;
 
-        Vector3 runPos = Instance.transform.Find("intoParkingPos_vip/" + curLv + "/pos" + (1)).position;
+        Vector3 runPos = Instance.transform.Find("intoParkingPos_vip/" + curLv + "/pos1").position;
         vipCar.GetComponent<VipCar>().MoveToNextPoint(runPos);
         IsAlive = true;
         VipcarList.Add(vipCar.gameObject);
@@ -144,6 +144,6 @@ public class VipCarManager : MonoBehaviour
         {
             return;
         }
-        VipcarList[VipcarList.Count - 1].GetComponent<VipCar>().UpdateParkingdEvent();
+        VipcarList[VipcarList.Count - 1].GetComponent<VipCar>().UpdateParkingEvent();
     }
 }
