@@ -14,7 +14,7 @@ public class CiclularProgress : MonoBehaviour {
     public int shopOrCheck = 0;
     private int cashierID = -1;
     private Transform scattersMoneyChecker;
-    private string moenyShow;
+    private string moneyShow;
     private Material material;
 
     /// <summary>
@@ -70,13 +70,13 @@ public class CiclularProgress : MonoBehaviour {
         }
     }
 
-    public string MoenyShow {
+    public string MoneyShow {
         get {
-            return moenyShow;
+            return moneyShow;
         }
 
         set {
-            moenyShow = value;
+            moneyShow = value;
         }
     }
 

@@ -573,7 +573,7 @@ public class Shop : MonoBehaviour
         customer.ShopQueue[customer.NextShopId] = 99;
         curItemPrice = GameData.Instance.AreaProfit[ShopType];
         customer.Money += curItemPrice;
-        customer.MoenyShow = FormatChange.instance.NumberFormatChange(curItemPrice.ToString());
+        customer.MoneyShow = FormatChange.instance.NumberFormatChange(curItemPrice.ToString());
         if (customer.gameObject.activeSelf)
             customer.RunGotoNext();
 

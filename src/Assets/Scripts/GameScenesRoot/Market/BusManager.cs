@@ -87,7 +87,7 @@ public class BusManager : MonoBehaviour
         {
             Customer customer = GetCustomer(stop);
             CustomerList.Add(customer);
-            customer.Show2();
+            customer.ShowFromBus();
             yield return new WaitForSeconds(0.2f);
         }
         Vector3 end = transform.Find("BusEndPos").position;

@@ -22,12 +22,12 @@ public class Customer : Man, IPointerClickHandler
     public static int STATUS_FROMBUSMOINTOMARKET = 10;
     public static int STATUS_LEAVEMARKETFORWALK = 11;
     public static int STATUS_MOININTOMARKET = 12;
-    public static int STATUS_FINDCHECKE = 13;
+    public static int STATUS_FINDCHECKER = 13;
     public static int STATUS_GOTOQUEUEING = 14;
     [HideInInspector]
     private int parkingLot = -1;
-    private Vector3 lastPosion;
-    private Vector3 lastCheckQueuePosion;
+    private Vector3 lastPosition;
+    private Vector3 lastCheckQueuePosition;
     private float frontSpacing = 0.5f;
     private int dist = 1;
     private int posStatus; 
@@ -208,16 +208,16 @@ public class Customer : Man, IPointerClickHandler
     private int[] purchaseStatus = new int[11];
     public int curCustomerID = -1;
 
-    public Vector3 LastPosion
+    public Vector3 LastPosition
     {
         get
         {
-            return lastPosion;
+            return lastPosition;
         }
 
         set
         {
-            lastPosion = value;
+            lastPosition = value;
         }
     }
 
@@ -236,8 +236,7 @@ public class Customer : Man, IPointerClickHandler
     void Awake()
     {
         Customer.Id++;
-        int numOFModel = Customer.model_type.Length;
-        Man = Instantiate(Customer.model_type[UnityEngine.Random.Range(0, numOFModel)]);
+        Man = Instantiate(Customer.model_type[UnityEngine.Random.Range(0, Customer.model_type.Length)]);
         Man.transform.parent = transform;
         Vector3 temp = Man.transform.position;
         Man.transform.position = temp;
@@ -386,7 +385,7 @@ public class Customer : Man, IPointerClickHandler
         {
             Reset();
         }
-        else if (Status == STATUS_FINDCHECKE)
+        else if (Status == STATUS_FINDCHECKER)
         {
             Invoke("ReadyToFindChecker", 2);
         }
@@ -415,7 +414,7 @@ public class Customer : Man, IPointerClickHandler
         }
         else if (Status == STATUS_FROMBUSMOINTOMARKET)
         {
-            Show2();
+            ShowFromBus();
         }
         else
         {
@@ -569,7 +568,7 @@ public class Customer : Man, IPointerClickHandler
 
     Transform loadTf;
     Vector3 loadPos;
-    public void Show2()
+    public void ShowFromBus()
     {
         Vector3 temp = transform.position;
         temp.y = 0.3f;
@@ -700,7 +699,7 @@ public class Customer : Man, IPointerClickHandler
     public int status;
     private GameObject man;
     private int index;
-    private string moenyShow;
+    private string moneyShow;
     private BigInteger money;
     public void GotoChecker(Vector3 pos)
     {
@@ -756,16 +755,16 @@ public class Customer : Man, IPointerClickHandler
         }
     }
 
-    public string MoenyShow
+    public string MoneyShow
     {
         get
         {
-            return moenyShow;
+            return moneyShow;
         }
 
         set
         {
-            moenyShow = value;
+            moneyShow = value;
         }
     }
 
@@ -803,7 +802,7 @@ public class Customer : Man, IPointerClickHandler
             {
                 SetStatus(STATUS_QUEUEING);
             }
-            else if (Status == STATUS_FINDCHECKE)
+            else if (Status == STATUS_FINDCHECKER)
             {
                 CheckerManager.Instance.AddCustomer(this);
                 SetStatus(STATUS_CHECKERQUEUEING);
@@ -1132,7 +1131,7 @@ public class Customer : Man, IPointerClickHandler
     }
     public void UpdateQueuePosition()
     {
-        transform.position = LastPosion;
+        transform.position = LastPosition;
     }
     public void UpdateMarketQueuePosition()
     {
@@ -1147,7 +1146,7 @@ public class Customer : Man, IPointerClickHandler
     }
     public void SavePosition()
     {
-        LastPosion = transform.position;
+        LastPosition = transform.position;
     }
     public void RunGotoNext()
     {
@@ -1160,7 +1159,7 @@ public class Customer : Man, IPointerClickHandler
             if (Money > 0)
             {
                 SetEnable(true);
-                SetStatus(STATUS_FINDCHECKE);
+                SetStatus(STATUS_FINDCHECKER);
                 Vector3 po = MarketManager.Instance.ReadyGoCheck.transform.position;
                 po.x += (UnityEngine.Random.Range(0, 100) < 50 ? -0.2f : 0.2f);
                 po.y += (UnityEngine.Random.Range(0, 100) < 50 ? -0.2f : 0.2f);
@@ -1245,15 +1244,14 @@ public class Customer : Man, IPointerClickHandler
 
     public int ChoiceNextShop()
     {
-        int temp = 0;
-        temp = UnityEngine.Random.Range(0, ShopOrder.Count);
+        int choice = UnityEngine.Random.Range(0, ShopOrder.Count);
         string s = "";
         foreach (int i in ShopOrder)
         {
             s += i + ",";
         }
-        int nextShopID = ShopOrder[temp];
-        ShopOrder.RemoveAt(temp);
+        int nextShopID = ShopOrder[choice];
+        ShopOrder.RemoveAt(choice);
         s = "";
         foreach (int i in ShopOrder)
         {
