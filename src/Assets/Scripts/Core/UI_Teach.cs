@@ -197,7 +197,7 @@ public class UI_Teach : MonoBehaviour
                 GameData.Instance.WriteTeachStatus();
                 break;
             case 2:
-                FamilyManager.Instance.ControlFirstCusmoter(true);
+                FamilyManager.Instance.ControlFirstCustomer(true);
                 Teach.Instance.CurTeachStatus++;
                 GameData.Instance.WriteTeachStatus();
                 Destroy(gameObject);

@@ -62,7 +62,7 @@ public class BusManager : MonoBehaviour
     /// <summary>
     /// 开来一辆大巴
     /// </summary>
-    public void CreaterBus()
+    public void CreateBus()
     {
         StartCoroutine(BusGo(num));
     }

@@ -133,7 +133,7 @@ public class FamilyManager : MonoBehaviour
             return;
         }
         queue.Add(CreatorCar());
-        UpdataQueue();
+        UpdateQueue();
     }
 
     Family CreatorCar()
@@ -171,7 +171,7 @@ public class FamilyManager : MonoBehaviour
     /// <summary>
     /// 排队的车开进空车位
     /// </summary>
-    public void UpdataQueue()
+    public void UpdateQueue()
     {
         for (int i = 0; i < parkingLots.Count && queue.Count > 0; i++)
         {
@@ -191,7 +191,7 @@ public class FamilyManager : MonoBehaviour
     public void Leave(Family family)
     {
         parkingLots[family.ParkingLot - 1] = null;
-        UpdataQueue();
+        UpdateQueue();
     }
 
     /// <summary>
@@ -257,7 +257,7 @@ public class FamilyManager : MonoBehaviour
     public void FirstCarGo()
     {
         queue.Insert(0, firstFamily);
-        UpdataQueue();
+        UpdateQueue();
     }
 
     /// <summary>
@@ -271,7 +271,7 @@ public class FamilyManager : MonoBehaviour
     /// <summary>
     /// 教学：第一位顾客走或等
     /// </summary>
-    public void ControlFirstCusmoter(bool go)
+    public void ControlFirstCustomer(bool go)
     {
         firstCustomerGo = go;
         if (go && firstCustomer != null)

@@ -61,7 +61,7 @@ public class UI_ExtraCustomer : MonoBehaviour
         extra = int.Parse(ExtraNum.text);
 
         BusManager.Instance.SetNum(int.Parse(ExtraNum.text));  //生成顾客
-        BusManager.Instance.CreaterBus();
+        BusManager.Instance.CreateBus();
         GameData.instance.UmengBusNum++;
         SDKManager.Instance.UmengEventSDK(BirdApiScript.ADselectvideo.额外顾客2倍.ToString(), GameData.instance.UmengBusNum.ToString());
         GameData.instance.writeUmengTimes();

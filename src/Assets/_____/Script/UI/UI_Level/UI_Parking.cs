@@ -95,7 +95,7 @@ public class UI_Parking: MonoBehaviour
                 //更新车位生成点
                 FamilyManager.Instance.updateParking();
                 FamilyManager.Instance.FixRemainShow();
-                FamilyManager.Instance.UpdataQueue();
+                FamilyManager.Instance.UpdateQueue();
                 VipCarManager.Instance.updateParking();
 
 
