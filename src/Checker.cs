@@ -178,7 +178,7 @@ public class Checker : Man,IPointerClickHandler
     public void InitQuadSlide()
     {
         QuadSlide.gameObject.SetActive(true);
-        QuadSlide.GetComponentInChildren<CiclularProgress>().IsProgressIngTime = 0f;
+        QuadSlide.GetComponentInChildren<CiclularProgress>().ProgressTime = 0f;
         QuadSlide.GetComponentInChildren<CiclularProgress>().CashierID = CashierID;
         QuadSlide.GetComponentInChildren<CiclularProgress>().shopOrCheck = 1;
 
@@ -196,7 +196,7 @@ public class Checker : Man,IPointerClickHandler
     {
         QuadSlide.gameObject.SetActive(true);
         QuadSlide.GetComponentInChildren<CiclularProgress>().CashierID = CashierID;
-        QuadSlide.GetComponentInChildren<CiclularProgress>().IsProgressIngTime = time;
+        QuadSlide.GetComponentInChildren<CiclularProgress>().ProgressTime = time;
         QuadSlide.GetComponentInChildren<CiclularProgress>().shopOrCheck = 0;
 
         float cashierSpeed = GameData.Instance.CashierHandleTime(CashierID);
@@ -205,7 +205,7 @@ public class Checker : Man,IPointerClickHandler
     }
     public float GetProgressTime()
     {
-        return QuadSlide.GetComponentInChildren<CiclularProgress>().IsProgressIngTime;
+        return QuadSlide.GetComponentInChildren<CiclularProgress>().ProgressTime;
     }
 
     public void UpdateEffPosition()

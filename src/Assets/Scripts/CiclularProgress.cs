@@ -8,7 +8,7 @@ public class CiclularProgress : MonoBehaviour {
     /// 是否正在进行命令
     /// </summary>
     private bool isProgressIng = false;
-    private float isProgressIngTime = 0;
+    private float progressTime = 0;
     private int shopOrder = 0;
     private int order = 0;
     public int shopOrCheck = 0;
@@ -50,13 +50,13 @@ public class CiclularProgress : MonoBehaviour {
         }
     }
 
-    public float IsProgressIngTime {
+    public float ProgressTime {
         get {
-            return isProgressIngTime;
+            return progressTime;
         }
 
         set {
-            isProgressIngTime = value;
+            progressTime = value;
         }
     }
 
@@ -89,7 +89,7 @@ public class CiclularProgress : MonoBehaviour {
     {
         float rate = 1 / time;
 
-        while (this.IsProgressIngTime < 1)
+        while (this.ProgressTime < 1)
         {
             if (0 == this.shopOrCheck && GameData.Instance.ExpressCheckout)
             {
@@ -101,8 +101,8 @@ public class CiclularProgress : MonoBehaviour {
                 rate = 1 / GameData.Instance.FastTrackCashierTime;
             }
 
-            this.IsProgressIngTime += Time.deltaTime * rate;
-            material.SetFloat("_Angle", (1 - this.IsProgressIngTime) * 360);
+            this.ProgressTime += Time.deltaTime * rate;
+            material.SetFloat("_Angle", (1 - this.ProgressTime) * 360);
             yield return 0;
         }
 
@@ -119,7 +119,7 @@ public class CiclularProgress : MonoBehaviour {
             AndroidTouch.Instance.SetTransform(null);
         }
 
-        this.IsProgressIngTime = 0;
+        this.ProgressTime = 0;
         gameObject.transform.parent.gameObject.SetActive(false);
 
         if (isSalesperson)

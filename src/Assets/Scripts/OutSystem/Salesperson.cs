@@ -87,7 +87,7 @@ public class Salesperson : MonoBehaviour
     public void ReInitQuadSlide(float time)
     {
         quadSlide.SetActive(true);
-        progress.IsProgressIngTime = time;
+        progress.ProgressTime = time;
         progress.Order = Order;
         progress.ShopOrder = ShopOrder;
         progress.shopOrCheck = 0;
@@ -96,6 +96,6 @@ public class Salesperson : MonoBehaviour
 
     public float GetProgressTime()
     {
-        return progress.IsProgressIngTime;
+        return progress.ProgressTime;
     }
 }
