@@ -56,40 +56,40 @@ public class test : MonoBehaviour,IPointerClickHandler,IPointerDownHandler,IPoin
     {
         
     }
-    public static string KXJSF(double num)
+    public static string ScientificNotation(double num)
     {
         double temp = Math.Abs(num);
-        int shu = 0;
+        int exponent = 0;
         while (temp >= 10d || (temp < 1d && temp != 0))
         {
             if (temp >= 10d)
             {
                 temp = temp / 10;
-                shu++;
+                exponent++;
             }
             else
             {
                 temp = temp * 10;
-                shu--;
+                exponent--;
             }
         }
-        return (num >= 0 ? "" : "-") + ReturnBef(temp) + "E" + ReturnAft(shu);
+        return (num >= 0 ? "" : "-") + ReturnBef(temp) + "E" + ReturnAft(exponent);
     }
     public static string ReturnBef(double bef)
     {
         if (bef.ToString() != null)
         {
-            char[] aa = bef.ToString().ToCharArray();
-            switch (aa.Length)
+            char[] digits = bef.ToString().ToCharArray();
+            switch (digits.Length)
             {
                 case 1:
-                    return aa[0] + "." + "00";
+                    return digits[0] + "." + "00";
                 case 2:
-                    return aa[0] + "." + "00";
+                    return digits[0] + "." + "00";
                 case 3:
-                    return aa[0] + "." + aa[2] + "0";
+                    return digits[0] + "." + digits[2] + "0";
                 default:
-                    return aa[0] + "." + aa[2] + aa[3];
+                    return digits[0] + "." + digits[2] + digits[3];
             }
         }
         return "000";
@@ -99,24 +99,24 @@ public class test : MonoBehaviour,IPointerClickHandler,IPointerDownHandler,IPoin
     {
         if (aft.ToString() != null)
         {
-            string bb;
-            char[] cc;
-            int dd = Math.Abs(aft);
-            cc = dd.ToString().ToCharArray();
-            switch (cc.Length)
+            string text;
+            char[] digits;
+            int abs = Math.Abs(aft);
+            digits = abs.ToString().ToCharArray();
+            switch (digits.Length)
             {
                 case 1:
-                    bb = "00" + cc[0];
+                    text = "00" + digits[0];
                     break;
                 case 2:
-                    bb = "0" + cc[0] + cc[1];
+                    text = "0" + digits[0] + digits[1];
                     break;
                 default:
-                    dd = Math.Abs(aft);
-                    bb = dd.ToString();
+                    abs = Math.Abs(aft);
+                    text = abs.ToString();
                     break;
             }
-            return (aft >= 0 ? "+" : "-") + bb;
+            return (aft >= 0 ? "+" : "-") + text;
         }
         return "+000";
     }
