@@ -1260,7 +1260,7 @@ public class Customer : Man, IPointerClickHandler
         return nextShopID;
     }
 
-    public IEnumerator FormBusStopToMarket()
+    public IEnumerator FromBusStopToMarket()
     {
         int curGrade = ParkingData.parkingData.currentGrade;
         if (curGrade >= 9)
