@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class FirstCommitTests
+public class FormatAndPlatformTests
 {
     [Theory]
     [InlineData("99", "99")]
