@@ -1,18 +1,9 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class PanelTests2
+public partial class PanelTests
 {
-    static void AssertBackAtMenu(string panel)
-    {
-        Assert.Null(Host.Find(panel));
-        Assert.Equal(-1, UICalledManager.Instance.OpenUIID);
-        Assert.True(AndroidTouch.Instance.IsCanControol);
-        Assert.False(FullScreenMaskManager.Instance.top.gameObject.activeSelf);
-    }
-
     static string Shown(string path) => Host.Show(path)[0].Split(": ", 2)[1];
 
     [Fact]
@@ -29,7 +20,7 @@ public class PanelTests2
         Host.Tap("grid1/Button1");
         Assert.Equal("1", Shown("grid1/Grade"));
         Host.Tap("UI_epicUpdate(Clone)/BT_back");
-        AssertBackAtMenu("UI_epicUpdate(Clone)");
+        AssertBackOnMainMenu("UI_epicUpdate(Clone)");
         Host.Tap("checker(Clone)");
         Host.Wait(0.1f);
         Assert.Equal("4", Shown("employGrid0/bt_update/costText"));
@@ -63,7 +54,7 @@ public class PanelTests2
         Assert.Equal(1, GameData.Instance.completeCount);
         Assert.False(Host.Find("BT_Task/complete").activeSelf);
         Host.Wait(3);
-        AssertBackAtMenu("UI_task(Clone)");
+        AssertBackOnMainMenu("UI_task(Clone)");
 
         Play.Restart();
         Host.Tap("BT_Task");
@@ -74,7 +65,7 @@ public class PanelTests2
         Assert.Equal(cash, GameData.Instance.Cash);
         Assert.Equal(1, GameData.Instance.completeCount);
         Host.Tap("UI_task(Clone)/BT_back");
-        AssertBackAtMenu("UI_task(Clone)");
+        AssertBackOnMainMenu("UI_task(Clone)");
     }
 
     [Fact]
@@ -91,12 +82,12 @@ public class PanelTests2
         Assert.Equal(cash + 5487200, GameData.Instance.Cash);
         Assert.Equal(38, GameData.Instance.completeCount);
         Host.Wait(3);
-        AssertBackAtMenu("UI_task(Clone)");
+        AssertBackOnMainMenu("UI_task(Clone)");
         Host.Tap("BT_Task");
         Host.Wait(0.1f);
         Assert.False(Host.Find("BG/BT_getReward").GetComponent<Button>().enabled);
         Host.Tap("UI_task(Clone)/BT_back");
-        AssertBackAtMenu("UI_task(Clone)");
+        AssertBackOnMainMenu("UI_task(Clone)");
     }
 
     [Fact]
@@ -110,7 +101,7 @@ public class PanelTests2
         Host.Tap("BT_sound");
         Assert.False(audio[0].isPlaying);
         Host.Tap("UI_Setting(Clone)/BT_back");
-        AssertBackAtMenu("UI_Setting(Clone)");
+        AssertBackOnMainMenu("UI_Setting(Clone)");
 
         Play.Restart();
         audio = Sound.Instance.GetComponents<AudioSource>();
@@ -127,7 +118,7 @@ public class PanelTests2
         Host.Tap("BT_Manager");
         Assert.Equal("经理", Shown("UI_manager(Clone)/BG/Title"));
         Host.Tap("UI_manager(Clone)/BG/BT_back");
-        AssertBackAtMenu("UI_manager(Clone)");
+        AssertBackOnMainMenu("UI_manager(Clone)");
     }
 
     [Fact]
@@ -151,6 +142,6 @@ public class PanelTests2
         Assert.Null(Host.Find("UI_stastistics(Clone)"));
         Assert.Equal("办公室", Shown("UI_office(Clone)/BG/Title"));
         Host.Tap("UI_office(Clone)/BG/BT_back");
-        AssertBackAtMenu("UI_office(Clone)");
+        AssertBackOnMainMenu("UI_office(Clone)");
     }
 }

@@ -3,7 +3,7 @@ using System.Numerics;
 using UnityEngine;
 using Xunit;
 
-public class PanelTests
+public partial class PanelTests
 {
     static int Open(string panel) => UICalledManager.Instance.transform.Cast<Transform>().Count(t => t.name == panel);
 
