@@ -151,9 +151,9 @@ public class CosmeticsData : MonoBehaviour
         CognitioConsulting.Numerics.BigDecimal profitCash = BigInteger.Parse("500000") + (BigInteger.Parse("110000") * (GameData.instance.itemCurrentLevel[5]-1));
         CognitioConsulting.Numerics.BigDecimal businessFactor = GameData.instance.adTimes * 1.0;
         CognitioConsulting.Numerics.BigDecimal multipleFactor = 1 + (CognitioConsulting.Numerics.BigDecimal)GameData.instance.epicTimes[18] * 0.01f;
-        BigInteger itemProfit = GameData.instance.MapTimes[GameData.instance.CityCounter-1];
+        BigInteger cityTimes = GameData.instance.MapTimes[GameData.instance.CityCounter-1];
 
-        CognitioConsulting.Numerics.BigDecimal total = countTime * profitCash *  businessFactor * itemProfit * multipleFactor;
+        CognitioConsulting.Numerics.BigDecimal total = countTime * profitCash *  businessFactor * cityTimes * multipleFactor;
         GameData.instance.AreaProfit[5] = total.GetWholePart();
         return profit = total.GetWholePart();
     }

@@ -164,15 +164,15 @@ public class SeafoodData : MonoBehaviour
             times = 69984000 * BigInteger.Parse("60") * BigInteger.Parse("65") * BigInteger.Parse("85") * BigInteger.Parse("200") * BigInteger.Parse("700") * BigInteger.Parse("1800") * BigInteger.Parse("80000");
         }
 
-        BigInteger b = times;
+        BigInteger itemTimes = times;
         BigDecimal baseProfit = 500 + 70 * (GameData.instance.itemCurrentLevel[3]-1);
         BigDecimal timesAD = GameData.instance.adTimes * 1d;
        
         BigDecimal epicTimes = 1 + GameData.instance.epicTimes[18] * 0.01f;
         BigInteger mapTimes = GameData.instance.MapTimes[GameData.instance.CityCounter - 1];
-        BigDecimal b1 = b * baseProfit * timesAD * mapTimes * epicTimes;
-        GameData.instance.AreaProfit[3] = b1.GetWholePart();
-        return profit = b1.GetWholePart();
+        BigDecimal total = itemTimes * baseProfit * timesAD * mapTimes * epicTimes;
+        GameData.instance.AreaProfit[3] = total.GetWholePart();
+        return profit = total.GetWholePart();
     }
     
     

@@ -170,16 +170,16 @@ public class TelephoneData:MonoBehaviour
                 times = 1088640000 * BigInteger.Parse("50") * BigInteger.Parse("60") * BigInteger.Parse("75") * BigInteger.Parse("100") * BigInteger.Parse("125") * BigInteger.Parse("180") * BigInteger.Parse("240") * BigInteger.Parse("6500");
             }
        
-        BigInteger a = BigInteger.Parse("250000000000000000000");
-        BigInteger sump = BigInteger.Parse("250000000000000000000");
-        BigInteger b = times;
+        BigInteger startProfit = BigInteger.Parse("250000000000000000000");
+        BigInteger stepProfit = BigInteger.Parse("250000000000000000000");
+        BigInteger itemTimes = times;
         BigDecimal timesAD = GameData.instance.adTimes * 1d;
-        BigInteger profitCost = a + sump * (GameData.instance.itemCurrentLevel[8] - 1);
+        BigInteger profitCost = startProfit + stepProfit * (GameData.instance.itemCurrentLevel[8] - 1);
         BigInteger mapTimes = GameData.instance.MapTimes[GameData.instance.CityCounter-1];
         BigDecimal epicTimes = 1+GameData.instance.epicTimes[18] * 0.01f;
-        BigDecimal p = profitCost * mapTimes*b * timesAD * epicTimes;
-        GameData.instance.AreaProfit[8] = p.GetWholePart();
-        return profit=  p.GetWholePart();
+        BigDecimal total = profitCost * mapTimes*itemTimes * timesAD * epicTimes;
+        GameData.instance.AreaProfit[8] = total.GetWholePart();
+        return profit=  total.GetWholePart();
     }
     
     

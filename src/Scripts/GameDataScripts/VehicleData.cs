@@ -158,17 +158,17 @@ public class VehicleData:MonoBehaviour
         {
             times = 1415232000 * BigInteger.Parse("40") * BigInteger.Parse("45") * BigInteger.Parse("50") * BigInteger.Parse("75") * BigInteger.Parse("80") * BigInteger.Parse("150") * BigInteger.Parse("250") * BigInteger.Parse("2000");
         }
-        BigInteger a = BigInteger.Parse("800000000000000000000000000000");
-        BigInteger sump = BigInteger.Parse("1200000000000000000000000000000");
-        BigInteger profitCost = a + sump * (GameData.instance.itemCurrentLevel[10] - 1);
-        BigInteger b = times; 
+        BigInteger startProfit = BigInteger.Parse("800000000000000000000000000000");
+        BigInteger stepProfit = BigInteger.Parse("1200000000000000000000000000000");
+        BigInteger profitCost = startProfit + stepProfit * (GameData.instance.itemCurrentLevel[10] - 1);
+        BigInteger itemTimes = times; 
         BigDecimal timesAD = GameData.instance.adTimes * 1d;
         BigDecimal epicTimes = 1 + GameData.instance.epicTimes[18] * 0.01f;
         BigInteger mapTimes = GameData.instance.MapTimes[GameData.instance.CityCounter - 1];
-        BigDecimal p = profitCost*mapTimes*b* timesAD *epicTimes ;
-        GameData.instance.AreaProfit[10] = p.GetWholePart();
+        BigDecimal total = profitCost*mapTimes*itemTimes* timesAD *epicTimes ;
+        GameData.instance.AreaProfit[10] = total.GetWholePart();
         return 
-           profit= p.GetWholePart();
+           profit= total.GetWholePart();
     }
     public List<Vehicle> datalist = new List<Vehicle>();
 }

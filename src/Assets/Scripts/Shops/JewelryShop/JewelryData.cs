@@ -182,9 +182,9 @@ public class JewelryData : MonoBehaviour
             times = 99792000 * BigInteger.Parse("35") * BigInteger.Parse("45") * BigInteger.Parse("60") * BigInteger.Parse("110") * BigInteger.Parse("120") * BigInteger.Parse("135") * BigInteger.Parse("150") * BigInteger.Parse("250") * BigInteger.Parse("4000");
         }
         
-        BigInteger n = BigInteger.Parse("8000000000000000000000");
-        BigInteger a = BigInteger.Parse("8800000000000000000000");
-        BigInteger tempProfit = n + a * (GameData.instance.itemCurrentLevel[9] - 1);
+        BigInteger startProfit = BigInteger.Parse("8000000000000000000000");
+        BigInteger stepProfit = BigInteger.Parse("8800000000000000000000");
+        BigInteger tempProfit = startProfit + stepProfit * (GameData.instance.itemCurrentLevel[9] - 1);
         BigInteger baseProfit = times;
         BigDecimal adProfit = GameData.instance.adTimes * 1.0d;
         BigDecimal epicTimes = (BigDecimal)1 + (BigDecimal)GameData.instance.epicTimes[18] * (BigDecimal)0.01f;
