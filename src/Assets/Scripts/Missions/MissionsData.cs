@@ -10,7 +10,7 @@ public class MissionsData : MonoBehaviour
 {
     public static MissionsData missionsData1;
 
-    public static MissionsData misssionsData
+    public static MissionsData missionsData
     {
         get
         {
@@ -99,11 +99,11 @@ public class Missions
     /// </summary>
     public int REWARDTYPE { get; set; }
 
-    public Missions(int _id, string _name, string _descriptionint, int _value, int _reward, int _rewardType)
+    public Missions(int _id, string _name, string _description, int _value, int _reward, int _rewardType)
     {
         ID = _id;
         NAME = _name;
-        DESCRIPTION = _descriptionint;
+        DESCRIPTION = _description;
         VALUE = _value;
         REWARD = _reward;
         REWARDTYPE = _rewardType;
