@@ -68,7 +68,7 @@ public class CosmeticsData : MonoBehaviour
         }
         else
         {
-            updateShowText = (CognitioConsulting.Numerics.BigDecimal)UpdateCostOrigin.GetWholePart();
+            updateShowText = UpdateCostOrigin.GetWholePart();
         }
         return updateCost = (BigInteger)updateShowText;
     }

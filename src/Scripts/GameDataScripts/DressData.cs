@@ -69,7 +69,7 @@ public class DressData : MonoBehaviour
         }
         else
         {
-            updateShowText = (CognitioConsulting.Numerics.BigDecimal)UpdateCostOrigin.GetWholePart();
+            updateShowText = UpdateCostOrigin.GetWholePart();
         }
         return updateCost = (BigInteger)updateShowText;
     }

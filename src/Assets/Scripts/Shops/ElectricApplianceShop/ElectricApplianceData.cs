@@ -107,7 +107,7 @@ public class ElectricApplianceData : MonoBehaviour
         }
         else
         {
-            updateShowText = (BigDecimal)GameData.Instance.CashDecimal[7].GetWholePart();
+            updateShowText = GameData.Instance.CashDecimal[7].GetWholePart();
         }
         return updateCost = (BigInteger)updateShowText;
     }
@@ -189,7 +189,7 @@ public class ElectricApplianceData : MonoBehaviour
         BigInteger baseProfit = times;
         BigDecimal tempProfit = BigInteger.Parse("500000000000000") + BigInteger.Parse("200000000000000") * (GameData.instance.itemCurrentLevel[7] - 1);
         BigDecimal adProfit = GameData.instance.adTimes * 1.0d;
-        BigDecimal epicTimes = (BigDecimal)1 + (BigDecimal)GameData.instance.epicTimes[18] * (BigDecimal)0.01f;
+        BigDecimal epicTimes = 1 + (BigDecimal)GameData.instance.epicTimes[18] * 0.01f;
         BigInteger cityTimes = GameData.instance.MapTimes[GameData.instance.CityCounter - 1];
         BigDecimal pProfit = baseProfit * tempProfit * adProfit * cityTimes * epicTimes;
 

@@ -109,7 +109,7 @@ public class FruitData : MonoBehaviour
         }
         else
         {
-            updateShowText = (BigDecimal)GameData.Instance.CashDecimal[1].GetWholePart();
+            updateShowText = GameData.Instance.CashDecimal[1].GetWholePart();
         }
         return updateCost = (BigInteger)updateShowText;
     }
@@ -190,7 +190,7 @@ public class FruitData : MonoBehaviour
         BigInteger baseProfit = times;
         BigDecimal tempProfit = 15 + 1.8f * (GameData.instance.itemCurrentLevel[1] - 1);
         BigDecimal adProfit = GameData.instance.adTimes * 1.0d;
-        BigDecimal epicTimes = (BigDecimal)1 + (BigDecimal)GameData.instance.epicTimes[18] * (BigDecimal)0.01f;
+        BigDecimal epicTimes = 1 + (BigDecimal)GameData.instance.epicTimes[18] * 0.01f;
         BigInteger cityTimes = GameData.instance.MapTimes[GameData.instance.CityCounter - 1];
         BigDecimal pProfit = baseProfit * tempProfit * adProfit * cityTimes * epicTimes;
 

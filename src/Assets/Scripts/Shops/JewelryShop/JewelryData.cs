@@ -102,7 +102,7 @@ public class JewelryData : MonoBehaviour
         }
         else
         {
-            updateShowText = (BigDecimal)GameData.Instance.CashDecimal[9].GetWholePart();
+            updateShowText = GameData.Instance.CashDecimal[9].GetWholePart();
         }
         return updateCost = GameData.Instance.CashDecimal[9].GetWholePart();
     }
@@ -187,7 +187,7 @@ public class JewelryData : MonoBehaviour
         BigInteger tempProfit = startProfit + stepProfit * (GameData.instance.itemCurrentLevel[9] - 1);
         BigInteger baseProfit = times;
         BigDecimal adProfit = GameData.instance.adTimes * 1.0d;
-        BigDecimal epicTimes = (BigDecimal)1 + (BigDecimal)GameData.instance.epicTimes[18] * (BigDecimal)0.01f;
+        BigDecimal epicTimes = 1 + (BigDecimal)GameData.instance.epicTimes[18] * 0.01f;
         BigInteger cityTimes = GameData.instance.MapTimes[GameData.instance.CityCounter - 1];
         BigDecimal pProfit = (tempProfit * cityTimes * baseProfit) * adProfit * epicTimes;
 

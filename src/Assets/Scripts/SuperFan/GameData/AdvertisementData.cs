@@ -27,7 +27,7 @@ public class AdvertisementData : MonoBehaviour
 
     public float VehicleFlow()
     {
-        vehicleFlow = (float.Parse(grade.ToString()) - 1) * 0.8f + 8f;
+        vehicleFlow = (grade - 1f) * 0.8f + 8f;
         return vehicleFlow;
     }
 }

@@ -173,9 +173,9 @@ public class AgriculturalProductsData : MonoBehaviour
         }
 
         BigInteger totalTimes = times;
-        BigDecimal start = 2 + (float)0.2 * (GameData.instance.itemCurrentLevel[0] - 1);
+        BigDecimal start = 2 + 0.2f * (GameData.instance.itemCurrentLevel[0] - 1);
         BigDecimal AD = GameData.instance.adTimes * 1.0;
-        BigInteger area = GameData.instance.MapTimes[(int)GameData.instance.CityCounter - 1];
+        BigInteger area = GameData.instance.MapTimes[GameData.instance.CityCounter - 1];
         BigDecimal epic = 1 + GameData.instance.epicTimes[18] * (BigDecimal)0.01f;
 
         BigDecimal profitDecimal = (BigDecimal)totalTimes * start * AD * area * epic;

@@ -173,7 +173,7 @@ public class ButcherData : MonoBehaviour
         BigDecimal start = 100 + 13 * (GameData.instance.itemCurrentLevel[(int)Superman.ButcherId] - 1);
         BigDecimal AD = GameData.instance.adTimes * 1.0;
         BigDecimal epic = 1 + GameData.instance.epicTimes[18] * (BigDecimal)0.01f;
-        BigInteger area = GameData.instance.MapTimes[(int)GameData.instance.CityCounter - 1];
+        BigInteger area = GameData.instance.MapTimes[GameData.instance.CityCounter - 1];
 
         BigDecimal profitDecimal = (BigDecimal)totalTimes * start * AD * area * epic;
         GameData.instance.AreaProfit[(int)Superman.ButcherId] = profitDecimal.GetWholePart();
