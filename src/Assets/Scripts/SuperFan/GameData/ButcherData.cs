@@ -79,7 +79,7 @@ public class ButcherData : MonoBehaviour
     /// <returns></returns>
     public BigInteger UpdateCost()
     {
-        BigDecimal cashDecimal = GameData.Instance.CashDecimal[2];
+        BigDecimal cashDecimal = GameData.Instance.CashDecimal[(int)Superman.ButcherId];
 
         if (cashDecimal < 100)
         {
