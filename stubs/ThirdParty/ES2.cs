@@ -32,8 +32,6 @@ public class ES2Reader : IDisposable
         return t.ToObject<T>();
     }
 
-    public T[] ReadArray<T>(string tag) { return Read<T[]>(tag); }
-
     public void Dispose() { }
 }
 

@@ -37,7 +37,6 @@ namespace UnityEngine
             pendingScene = null; loading = false; now = 0; frame = 0;
             Input.Clear();
             Resources.cache.Clear();
-            PlayerPrefs.Load();
         }
 
         public static void RegisterScene(string name, Action build) => scenes[name] = build;
@@ -167,7 +166,6 @@ namespace UnityEngine
         {
             foreach (var mb in behaviours.ToArray())
                 if (!mb.destroyed && !mb.go.prefab) Tick(mb, "OnApplicationQuit", false);
-            PlayerPrefs.Save();
         }
 
         // ---- life cycle ----
@@ -420,34 +418,18 @@ namespace UnityEngine
         public static float time => (float)Host.now;
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
-    public struct Touch
-    {
-        public int fingerId;
-        public Vector2 position;
-        public TouchPhase phase;
-    }
-
     public static class Input
     {
         static bool held;
-        static int downFrame = -1, upFrame = -1;
+        static int upFrame = -1;
         internal static void Press(bool down)
         {
             held = down;
-            if (down) downFrame = Host.frame + 1; else upFrame = Host.frame + 1;
+            if (!down) upFrame = Host.frame + 1;
         }
-        internal static void Clear() { held = false; downFrame = upFrame = -1; }
+        internal static void Clear() { held = false; upFrame = -1; }
         public static Vector3 mousePosition => new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
         public static bool GetMouseButton(int button) => button == 0 && held;
-        public static bool GetMouseButtonDown(int button) => button == 0 && Host.frame == downFrame;
-        public static bool GetMouseButtonUp(int button) => button == 0 && Host.frame == upFrame;
         public static int touchCount => held || Host.frame == upFrame ? 1 : 0;
-        public static Touch GetTouch(int index) => new Touch
-        {
-            position = mousePosition,
-            phase = Host.frame == downFrame ? TouchPhase.Began : Host.frame == upFrame ? TouchPhase.Ended : TouchPhase.Stationary
-        };
     }
 }

@@ -1,9 +1,8 @@
-// Unity engine stand-in: Debug, Application, PlayerPrefs (a JSON file), Screen, WWW (reads files), assets
+// Unity engine stand-in: Debug, Application, Screen, WWW (reads files), assets
 // (blank placeholders), Camera, sound, animation and rendering components that draw and play nothing.
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -21,7 +20,6 @@ namespace UnityEngine
         public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
         public static string persistentDataPath => Host.PersistentDataPath;
         public static int targetFrameRate { get; set; } = -1;
-        public static void LoadLevel(string name) => Host.pendingScene = name;
         public static AsyncOperation LoadLevelAsync(string name) { Host.pendingScene = name; return new AsyncOperation(); }
         public static void Quit() => Host.Quit();
     }
@@ -30,33 +28,6 @@ namespace UnityEngine
     {
         public static int width => 1080;
         public static int height => 1920;
-    }
-
-    public static class PlayerPrefs
-    {
-        static Dictionary<string, JsonElement> prefs = new();
-        static string File => Path.Combine(Host.PersistentDataPath, "PlayerPrefs.json");
-        internal static void Load()
-        {
-            prefs = System.IO.File.Exists(File) ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(System.IO.File.ReadAllText(File)) : new();
-        }
-        public static void Save()
-        {
-            Directory.CreateDirectory(Host.PersistentDataPath);
-            System.IO.File.WriteAllText(File, JsonSerializer.Serialize(prefs));
-        }
-        static void Set(string key, object v) => prefs[key] = JsonSerializer.SerializeToElement(v);
-        public static void SetInt(string key, int value) => Set(key, value);
-        public static void SetFloat(string key, float value) => Set(key, value);
-        public static void SetString(string key, string value) => Set(key, value);
-        public static int GetInt(string key, int defaultValue = 0) =>
-            prefs.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number && v.TryGetInt32(out int i) ? i : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0) =>
-            prefs.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue;
-        public static string GetString(string key, string defaultValue = "") =>
-            prefs.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
-        public static bool HasKey(string key) => prefs.ContainsKey(key);
-        public static void DeleteAll() => prefs.Clear();
     }
 
     public class WWW : IDisposable
@@ -154,10 +125,7 @@ namespace UnityEngine
 namespace UnityEngine.AI
 {
     public class NavMeshPath { }
-    public class NavMeshSurface : Behaviour
-    {
-        public void BuildNavMesh() { }
-    }
+    public class NavMeshSurface : Behaviour { }
 }
 
 namespace UnityEngine.Networking

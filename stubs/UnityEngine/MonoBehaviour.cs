@@ -26,8 +26,6 @@ namespace UnityEngine
             Host.invokes.Add(new Host.Inv { owner = this, name = methodName, due = Host.now + time, rate = repeatRate });
         public void CancelInvoke() => Host.invokes.ForEach(i => { if (i.owner == this) i.cancelled = true; });
         public void CancelInvoke(string methodName) => Host.invokes.ForEach(i => { if (i.owner == this && i.name == methodName) i.cancelled = true; });
-        public bool IsInvoking() => Host.invokes.Exists(i => i.owner == this && !i.cancelled);
-        public bool IsInvoking(string methodName) => Host.invokes.Exists(i => i.owner == this && i.name == methodName && !i.cancelled);
     }
 
     public class YieldInstruction { }

@@ -15,7 +15,6 @@ namespace UnityEngine
         [NonSerialized] internal bool destroyed;
         [NonSerialized] string objName;
         public virtual string name { get => objName; set => objName = value; }
-        public int GetInstanceID() => id;
         public override string ToString() => name + " (" + GetType().FullName + ")";
         public override bool Equals(object o) => o is Object other ? this == other : o == null && destroyed;
         public override int GetHashCode() => id;
@@ -83,7 +82,7 @@ namespace UnityEngine
         static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
         {
             var g = new GameObject(src.name, src.transform is RectTransform, true);
-            g.activeSelf = src.activeSelf; g.tag = src.tag; g.layer = src.layer; g.placeholder = src.placeholder;
+            g.activeSelf = src.activeSelf; g.tag = src.tag; g.placeholder = src.placeholder;
             map[src] = g; map[src.transform] = g.transform;
             foreach (var c in src.components)
                 if (c is not Transform)
@@ -172,7 +171,6 @@ namespace UnityEngine
         [NonSerialized] internal bool prefab, placeholder, keep;
         [NonSerialized] internal bool activeSelfField = true;
         public string tag = "Untagged";
-        public int layer;
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false, false) { Register(); }
@@ -275,12 +273,6 @@ namespace UnityEngine
             if (!Host.Message(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            bool any = false;
-            foreach (var g in Tree(false)) any |= Host.Message(g, methodName, parameter);
-            if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
 
         public static GameObject Find(string name)
         {
@@ -310,7 +302,6 @@ namespace UnityEngine
         public void SendMessage(string methodName) => go.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
         public void SendMessage(string methodName, object value, SendMessageOptions options) => go.SendMessage(methodName, value, options);
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.BroadcastMessage(methodName, parameter, options);
     }
 
     public class Behaviour : Component
